@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using SharpLearning.InputOutput.Csv;
 
 namespace RENRENIA.api
 {
