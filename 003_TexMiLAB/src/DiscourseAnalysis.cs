@@ -1440,7 +1440,7 @@ Then, choose the option 'multiple files: single discourse'.";
             }
             else if (inputType == "multiple")
             {
-                Files.ReadTexts(txtOpenDialog.Text, ref docs, ref fileNames);
+                Files.ReadTexts(txtOpenDialog.Text, out docs, out fileNames);
 
                 string message = @"Therefore, split each document into several smaller files.";
                 for (int i = 0; i < docs.Length; i++)

@@ -539,8 +539,8 @@ namespace TexMiLAB
                     }
 
                     // GET THE EMBEDDINGS
-                    RENRENIA.data.neural.ExploreMatrix.SelectEmbeddings(this.words, this.data, sourceWords, ref sourceData);
-                    RENRENIA.data.neural.ExploreMatrix.SelectEmbeddings(this.words, this.data, targetWords, ref targetData);
+                    RENRENIA.data.neural.ExploreMatrix.SelectEmbeddings(this.words, this.data, sourceWords, out sourceData);
+                    RENRENIA.data.neural.ExploreMatrix.SelectEmbeddings(this.words, this.data, targetWords, out targetData);
 
                     // SIMILARITIES
                     List<result> results = new List<result>();
@@ -554,11 +554,11 @@ namespace TexMiLAB
 
                             if(Explore_rbOrthographicSim.Checked == true)
                             {
-                                RENRENIA.data.neural.ExploreMatrix.GetLevenshteinSimilarity(sourceWord, targetWord, ref similarity);
+                                RENRENIA.data.neural.ExploreMatrix.GetLevenshteinSimilarity(sourceWord, targetWord, out similarity);
                             }
                             else if (Explore_rbSemanticSim.Checked == true)
                             {
-                                RENRENIA.data.neural.ExploreMatrix.GetCosineSimilarity(sourceData[i], targetData[i], ref similarity);
+                                RENRENIA.data.neural.ExploreMatrix.GetCosineSimilarity(sourceData[i], targetData[i], out similarity);
                             }
 
                             if (similarity >= threshold)
@@ -580,11 +580,11 @@ namespace TexMiLAB
                                 double similarity = 0;
                                 if (Explore_rbOrthographicSim.Checked == true)
                                 {
-                                    RENRENIA.data.neural.ExploreMatrix.GetLevenshteinSimilarity(sourceWord, targetWord, ref similarity);
+                                    RENRENIA.data.neural.ExploreMatrix.GetLevenshteinSimilarity(sourceWord, targetWord, out similarity);
                                 }
                                 else if (Explore_rbSemanticSim.Checked == true)
                                 {
-                                    RENRENIA.data.neural.ExploreMatrix.GetCosineSimilarity(sourceData[i], targetData[j], ref similarity);
+                                    RENRENIA.data.neural.ExploreMatrix.GetCosineSimilarity(sourceData[i], targetData[j], out similarity);
                                 }
 
                                 if (similarity >= threshold)

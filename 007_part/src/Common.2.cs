@@ -21,6 +21,8 @@ namespace CSharpScripting
             sb.AppendLine();
             sb.AppendLine(libraryPath + "RENRENIA.dll" + q);
             sb.AppendLine(libraryPath + "LocalAI.dll" + q);
+            sb.AppendLine(libraryPath + "Microsoft.ML.OnnxRuntime.dll" + q);
+            sb.AppendLine(libraryPath + "Microsoft.ML.Tokenizers.dll" + q);
             sb.AppendLine();
             sb.AppendLine("using System.Collections.Generic;");
             sb.AppendLine("using System.Data;");
@@ -46,7 +48,6 @@ namespace CSharpScripting
             sb.AppendLine("using RENRENIA.evaluation;");
             sb.AppendLine("using RENRENIA.mining.classification;");
             sb.AppendLine("using RENRENIA.mining.clustering;");
-            sb.AppendLine("using RENRENIA.mining.rulelearning;");
             sb.AppendLine("using RENRENIA.mining.topicmodel;");
             sb.AppendLine("using RENRENIA.neuralnet;");
             sb.AppendLine("using RENRENIA.statistics;");

@@ -57,9 +57,9 @@ namespace VideoAnnotator
                 string jsonPath = Path.Combine(videoCollectionPath, "annotated_videos.json");
 
                 // Read files
-                RENRENIA.data.Files.ReadDataTable(captionsFile, ref this.dtCaptions);
-                RENRENIA.data.Files.ReadDataTable(wordsFile, ref this.dtWords);
-                RENRENIA.data.Files.ReadDataTable(mappingsFile, ref this.dtMappings);
+                RENRENIA.data.Files.ReadDataTable(captionsFile, out this.dtCaptions);
+                RENRENIA.data.Files.ReadDataTable(wordsFile, out this.dtWords);
+                RENRENIA.data.Files.ReadDataTable(mappingsFile, out this.dtMappings);
 
                 // Populate grid view
                 populateGridView(this.dtCaptions, this.dtMappings);

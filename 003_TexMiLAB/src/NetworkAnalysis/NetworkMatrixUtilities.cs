@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using System.Xml.Linq;
-using ScottPlot.WinForms;
-using ScottPlot.Plottables;
 using ScottPlot;
 
 namespace TexMiLAB

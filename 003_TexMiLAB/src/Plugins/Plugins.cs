@@ -1042,7 +1042,7 @@ namespace TexMiLAB
 			Available_gridTable.AllowUserToOrderColumns = true;
 			Available_gridTable.AllowUserToResizeRows = false;
 			Available_gridTable.BackgroundColor = Color.FromArgb(255, 255, 255);
-			Available_gridTable.BorderStyle = BorderStyle.None;
+			Available_gridTable.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			Available_gridTable.CellBorderStyle = DataGridViewCellBorderStyle.None;
 			Available_gridTable.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
 			dataGridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -1152,7 +1152,7 @@ namespace TexMiLAB
 			Installed_gridTable.AllowUserToOrderColumns = true;
 			Installed_gridTable.AllowUserToResizeRows = false;
 			Installed_gridTable.BackgroundColor = Color.FromArgb(255, 255, 255);
-			Installed_gridTable.BorderStyle = BorderStyle.None;
+			Installed_gridTable.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			Installed_gridTable.CellBorderStyle = DataGridViewCellBorderStyle.None;
 			Installed_gridTable.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
 			dataGridViewCellStyle5.Alignment = DataGridViewContentAlignment.MiddleLeft;

@@ -139,33 +139,33 @@ namespace TexMiLAB.Preprocessing
                         {
                             if (targetExtension == "JSON")
                             {
-                                DatasetConversion.ConvertCSVtoJSON(source, ref result);
+                                DatasetConversion.ConvertCSVtoJSON(source, out result);
                             }
                             else if (targetExtension == "XML")
                             {
-                                DatasetConversion.ConvertCSVtoXML(source, ref result);
+                                DatasetConversion.ConvertCSVtoXML(source, out result);
                             }
                         }
                         else if (sourceExtension == "JSON")
                         {
                             if (targetExtension == "CSV")
                             {
-                                DatasetConversion.ConvertJSONtoCSV(source, ref result);
+                                DatasetConversion.ConvertJSONtoCSV(source, out result);
                             }
                             else if (targetExtension == "XML")
                             {
-                                DatasetConversion.ConvertJSONtoXML(source, ref result);
+                                DatasetConversion.ConvertJSONtoXML(source, out result);
                             }
                         }
                         else if (sourceExtension == "XML")
                         {
                             if (targetExtension == "CSV")
                             {
-                                DatasetConversion.ConvertXMLtoCSV(source, ref result);
+                                DatasetConversion.ConvertXMLtoCSV(source, out result);
                             }
                             else if (targetExtension == "JSON")
                             {
-                                DatasetConversion.ConvertXMLtoJSON(source, ref result);
+                                DatasetConversion.ConvertXMLtoJSON(source, out result);
                             }
                         }
 

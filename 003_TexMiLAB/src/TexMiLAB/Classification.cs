@@ -193,7 +193,7 @@ namespace TexMiLAB
                 string confus_train = "";
 
                 if (method == "Convolutional Neural Network")
-                    CNN.ApplyModel(txtTrainingDataset.Text, inst_id, "Class", txtTestDataset.Text, details, ref result);
+                    CNN.ApplyModel(txtTrainingDataset.Text, inst_id, "Class", txtTestDataset.Text, details, out result);
 
                 else
                 {
@@ -207,12 +207,12 @@ namespace TexMiLAB
                     DataTable dt = new DataTable();
                     Files.ReadDataTable(txtTrainingDataset.Text, out dt);
                     List<Dictionary<string, string>> new_instances; Files.ReadNewInstances(txtTestDataset.Text, out new_instances);
-                    RENRENIA.mining.classification.Classification.AlignDatasets(dt, inst_id, class_att, new_instances, ref dt, ref new_instances);
+                    RENRENIA.mining.classification.Classification.AlignDatasets(dt, inst_id, class_att, new_instances, out dt, out new_instances);
 
                     switch (method)
                     {
                         case "Decision Tree [C4.5]":
-                            Decisiontree.Apply(dt, inst_id, class_att, new_instances, details, ref result);
+                            Decisiontree.Apply(dt, inst_id, class_att, new_instances, details, out result);
                             break;
                         case "K Nearest Neighbour":
                             if (txtKvalue.Text == "")
@@ -220,19 +220,19 @@ namespace TexMiLAB
                             int k; bool ok = int.TryParse(txtKvalue.Text.Trim(), out k);
                             if (!ok)
                                 throw new ArgumentException("The K value is wrong.");
-                            Knn.Apply(dt, inst_id, class_att, k, new_instances, details, ref result);
+                            Knn.Apply(dt, inst_id, class_att, k, new_instances, details, out result);
                             break;
                         case "Naïve Bayes [Bernoulli]":
-                            Naivebayes.ApplyBernoulli(dt, inst_id, class_att, new_instances, details, ref result);
+                            Naivebayes.ApplyBernoulli(dt, inst_id, class_att, new_instances, details, out result);
                             break;
                         case "Naïve Bayes [Multinomial]":
-                            Naivebayes.ApplyMultinomial(dt, inst_id, class_att, new_instances, details, ref result);
+                            Naivebayes.ApplyMultinomial(dt, inst_id, class_att, new_instances, details, out result);
                             break;
                         case "Naïve Bayes [Gaussian]":
-                            Naivebayes.ApplyGaussian(dt, inst_id, class_att, new_instances, details, ref result);
+                            Naivebayes.ApplyGaussian(dt, inst_id, class_att, new_instances, details, out result);
                             break;
                         case "Naïve Bayes [Complement]":
-                            Naivebayes.ApplyComplement(dt, inst_id, class_att, new_instances, details, ref result);
+                            Naivebayes.ApplyComplement(dt, inst_id, class_att, new_instances, details, out result);
                             break;
                         case "Random Forest":
                             if (txtKvalue.Text == "")
@@ -241,15 +241,15 @@ namespace TexMiLAB
                             if (!ok2)
                                 throw new ArgumentException("The number of trees is wrong.");
                             if (details)
-                                Randomforest.Apply(dt, inst_id, class_att, n_tree, new_instances, ref result, ref confus_train);
+                                Randomforest.Apply(dt, inst_id, class_att, n_tree, new_instances, out result, out confus_train);
                             else
-                                Randomforest.Apply(dt, inst_id, class_att, n_tree, new_instances, ref result);
+                                Randomforest.Apply(dt, inst_id, class_att, n_tree, new_instances, out result);
                             break;
                         case "Support Vector Machines":
                             if (details)
-                                SVM.Apply(dt, inst_id, class_att, new_instances, ref result, ref confus, ref confus_train);
+                                SVM.Apply(dt, inst_id, class_att, new_instances, out result, out confus, out confus_train);
                             else
-                                SVM.Apply(dt, inst_id, class_att, new_instances, ref result);
+                                SVM.Apply(dt, inst_id, class_att, new_instances, out result);
                             break;
                     }
                 }

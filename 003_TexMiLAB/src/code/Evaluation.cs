@@ -195,7 +195,7 @@ namespace TexMiLAB
                 DataTable data;
                 Files.ReadDataTable(ConfusionMatrix_txtFile.Text, out data);
 
-                RENRENIA.evaluation.ConfusionMatrix.GetMeasures(data, colID, colTP, colFP, colTN, colFN, ref content);
+                RENRENIA.evaluation.ConfusionMatrix.GetMeasures(data, colID, colTP, colFP, colTN, colFN, out content);
                 RENRENIA.data.Datatable.Clear(data);
 
                 this.openViewer(content, "content", false, true);
@@ -249,7 +249,7 @@ namespace TexMiLAB
                     throw new ArgumentException("Expected values have a wrong format. Please, use 0 or 1.");
 
                 //GET CONFUSION MATRIX
-                RENRENIA.evaluation.ConfusionMatrix.GetMeasures(data, predicted, expected, ref content);
+                RENRENIA.evaluation.ConfusionMatrix.GetMeasures(data, predicted, expected, out content);
 
                 RENRENIA.data.Datatable.Clear(data);
 
@@ -314,7 +314,7 @@ namespace TexMiLAB
                 DataTable data;
                 Files.ReadDataTable(ConfusionMatrix_txtFile.Text, out data);
 
-                RENRENIA.evaluation.ConfusionMatrix.GetAUC(data, predicted, expected, ref content);
+                RENRENIA.evaluation.ConfusionMatrix.GetAUC(data, predicted, expected, out content);
 
                 RENRENIA.data.Datatable.Clear(data);
 
@@ -438,7 +438,7 @@ namespace TexMiLAB
                 }
                 else
                 {
-                    RENRENIA.evaluation.CrossValidation.GetRandomlyFoldIndices(instances, numfolds, ref this.folds);
+                    RENRENIA.evaluation.CrossValidation.GetRandomlyFoldIndices(instances, numfolds, out this.folds);
                 }
 
                 RENRENIA.data.Datatable.Clear(data);

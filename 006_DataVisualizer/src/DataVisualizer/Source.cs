@@ -288,7 +288,7 @@ namespace VisualizeData
                 string pathHtml = Path.Combine(Program.appDirectory, "temp\\" + htmlFile);
                 System.Diagnostics.ProcessStartInfo pi = new System.Diagnostics.ProcessStartInfo();
                 pi.FileName = chromePath;
-                pi.Arguments = "\"" + pathHtml + "\"";
+                pi.Arguments = "\"" + Path.GetFullPath(pathHtml) + "\"";
                 System.Diagnostics.Process.Start(pi);
 
                 //Default cursor

@@ -271,7 +271,7 @@ namespace LocalAI
         {
             DataTable morpho, frequency;
             List <string> stopwords;
-            corpus.preprocessing.NLP.PrepareDBLemmatize(language, null, resourcesPath,
+            RENRENIA.corpus.preprocessing.NLP.PrepareDBLemmatize(language, null, resourcesPath,
                 out morpho, out frequency, out stopwords);
 
             docs = new Dictionary<int, List<Tuple<string, string, string>>>();
@@ -350,7 +350,7 @@ namespace LocalAI
             validateDocLength(input);
 
             DataTable morpho, frequency;
-            corpus.preprocessing.NLP.PrepareDBLemmatize(language, null, resourcesPath,
+            RENRENIA.corpus.preprocessing.NLP.PrepareDBLemmatize(language, null, resourcesPath,
                 out morpho, out frequency, out _);
 
             for (int i = 0; i < input.Length; i++)
@@ -405,7 +405,7 @@ namespace LocalAI
             if (stopwords)
             {
                 Files.ReadLines(resourcesPath + "others\\words\\" + language + "_functional.txt",
-                    ref functionalWords);
+                    out functionalWords);
             }
 
             // Add words to the word list
@@ -483,8 +483,8 @@ namespace LocalAI
                 {
                     andCat = " and cat = '" + posTag + "'";
                 }
-                corpus.preprocessing.NLP.LemmatizeWord(tagged[i].Item1, language, andCat, morpho, frequency,
-                    ref lemmatized);
+                RENRENIA.corpus.preprocessing.NLP.LemmatizeWord(tagged[i].Item1, language, andCat, morpho, frequency,
+                    out lemmatized);
                 tagged[i] = new Tuple<string, string, string>(tagged[i].Item1, lemmatized, tagged[i].Item3);
             }
             return tagged;

@@ -69,7 +69,7 @@ namespace RENRENIA.api
 
 				string gdeltAPIURL = "https://api.gdeltproject.org/api/v2/doc/doc" + queryFinal;
 
-				using (var request = new HttpRequestMessage(HttpMethod.Get, gdeltAPIURL))
+				using (var request = new HttpRequestMessage(HttpMethod.Get, ServiceAddress.Resolve(gdeltAPIURL)))
 				{
 					request.Headers.Add("User-Agent", "MyGDELTapp/1.0");
 

@@ -167,7 +167,7 @@ namespace RENRENIA.api
 			string jsonString = "";
 			string json = "";
 
-			var request = new HttpRequestMessage(new HttpMethod("POST"), url);
+			var request = new HttpRequestMessage(new HttpMethod("POST"), ServiceAddress.Resolve(url));
 
 			// Different output for each provider
 			switch (provider)
@@ -217,7 +217,7 @@ namespace RENRENIA.api
 
 			using (HttpClient httpClient = new HttpClient())
 			{
-				var request = new HttpRequestMessage(new HttpMethod("POST"), url);
+				var request = new HttpRequestMessage(new HttpMethod("POST"), ServiceAddress.Resolve(url));
 
 				string json = convertToJsonMistral(model, encodedImage, imageType, prompt, temperature, topP, maxOutputTokens);
 				request.Headers.TryAddWithoutValidation("Accept", "application/json");

@@ -142,7 +142,7 @@ namespace RENRENIA.api
 
 				string newsAPIURL = "https://newsapi.org/v2/sources" + query;
 
-				using (var request = new HttpRequestMessage(HttpMethod.Get, newsAPIURL))
+				using (var request = new HttpRequestMessage(HttpMethod.Get, ServiceAddress.Resolve(newsAPIURL)))
 				{
 					request.Headers.Add("User-Agent", "MyNewsApp/1.0");
 
@@ -245,7 +245,7 @@ namespace RENRENIA.api
 
 				string newsAPIURL = "https://newsapi.org/v2/everything" + queryFinal;
 
-				using (var request = new HttpRequestMessage(HttpMethod.Get, newsAPIURL))
+				using (var request = new HttpRequestMessage(HttpMethod.Get, ServiceAddress.Resolve(newsAPIURL)))
 				{
 					request.Headers.Add("User-Agent", "MyNewsApp/1.0");
 

@@ -93,7 +93,7 @@ namespace RENRENIA.api
             string finalResponse = "";
             using (var httpClient = new HttpClient())
             {
-                using (var request = new HttpRequestMessage(new HttpMethod("POST"), url))
+                using (var request = new HttpRequestMessage(new HttpMethod("POST"), ServiceAddress.Resolve(url)))
                 {
                     request.Headers.TryAddWithoutValidation("x-textrazor-key", apiKey);
 

@@ -157,7 +157,7 @@ namespace RENRENIA.api
                 };
                 var content = new FormUrlEncodedContent(contentList);
 
-                using (var request = new HttpRequestMessage(new HttpMethod("POST"), url))
+                using (var request = new HttpRequestMessage(new HttpMethod("POST"), ServiceAddress.Resolve(url)))
                 {
                     request.Content = content;
                     request.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));

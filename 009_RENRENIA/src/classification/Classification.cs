@@ -1,13 +1,10 @@
 using Accord.Statistics.Filters;
-using Proviant;
 using System.Collections.Generic;
 using System;
 using System.Data;
 using System.Linq;
 using RENRENIA.data;
-using LumenWorks.Framework.IO.Csv;
 using Accord.MachineLearning;
-using AngouriMath;
 
 namespace RENRENIA.mining.classification
 {

@@ -1,6 +1,3 @@
-using Accord.MachineLearning;
-using Accord.Statistics.Distributions.Multivariate;
-using AngouriMath.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using Accord.IO;
 using Accord.Math.Distances;
-using Accord.MachineLearning.Performance;
 using Accord.Neuro;
 using Accord.Neuro.Learning;
 using Accord.Neuro.Neurons;

@@ -15,6 +15,20 @@ namespace Accord.Statistics.Distributions.Univariate
         public double Mean => normal.Mean;
         public double StandardDeviation => normal.StdDev;
 
+        /// <summary>Log of the density at x.</summary>
+        public double LogProbabilityDensityFunction(double x)
+        {
+            return normal.DensityLn(x);
+        }
+
+        /// <summary>Fits mean and (sample) variance to the observations, adding the regularization to the variance.</summary>
+        public static NormalDistribution Fit(double[] observations, double regularization)
+        {
+            double mean = MathNet.Numerics.Statistics.Statistics.Mean(observations);
+            double variance = observations.Length > 1 ? MathNet.Numerics.Statistics.Statistics.Variance(observations) : 0;
+            return new NormalDistribution(mean, System.Math.Sqrt(variance + regularization));
+        }
+
         public double[] Generate(int samples)
         {
             double[] values = new double[samples];

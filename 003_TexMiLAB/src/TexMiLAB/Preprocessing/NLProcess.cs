@@ -416,13 +416,13 @@ namespace TexMiLAB.Preprocessing
                                 // Language-Based Filtering
                                 case "Language-Based Filtering":
                                     verifyMultipleDocs(inputType);
-                                    NLP.SelectByLanguage(docs, language, resourcesPath, ref result);
+                                    NLP.SelectByLanguage(docs, language, resourcesPath, out result);
                                     break;
 
                                 // Lemmatization
                                 case "Lemmatization":
                                     verifyLanguage(docs[0], language, resourcesPath);
-                                    NLP.LemmatizeDocument(docs, language, resourcesPath, ref result);
+                                    NLP.LemmatizeDocument(docs, language, resourcesPath, out result);
                                     break;
                                 
                                 // POS tagging
@@ -436,7 +436,7 @@ namespace TexMiLAB.Preprocessing
                                         NLP.LoadUPosModel(language, resourcesPath, out NLP.UPosTagging.UdPipeTagger tagger);
 
                                         // Tag the texts
-                                        NLP.TagUPOS(docs, chkDetailedTags.Checked, tagger, ref result);
+                                        NLP.TagUPOS(docs, chkDetailedTags.Checked, tagger, out result);
                                     } else
                                     if (listMode.Text=="UDPipe [XPos]")
                                     {

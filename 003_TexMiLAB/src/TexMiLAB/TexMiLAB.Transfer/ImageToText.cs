@@ -122,12 +122,12 @@ namespace TexMiLAB.Transfer
 				//CREDENTIALS
 				type = type.Substring(1).ToLower();
                 string img = "";
-                RENRENIA.data.Files.ConvertToBase64(image, ref img);
+                RENRENIA.data.Files.ConvertToBase64(image, out img);
                 getCredentials(out LLM_credentials credentials, out string providerURL);
                 string response = "";
                 RENRENIA.api.LLM.Parameters parameters = new RENRENIA.api.LLM.Parameters(maxTokens, temperature, topK, topP);
 
-                RENRENIA.api.LLM.AnalyseImage(credentials.ApiKey, credentials.Model, img, type, prompt, parameters, ref response);
+                RENRENIA.api.LLM.AnalyseImage(credentials.ApiKey, credentials.Model, img, type, prompt, parameters, out response);
 
                 if (response.StartsWith("ERROR: "))
                     throw new ArgumentException(response);

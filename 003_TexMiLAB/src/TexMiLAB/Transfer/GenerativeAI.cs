@@ -175,12 +175,12 @@ namespace TexMiLAB.Transfer
                 {
                     getCredentials(out LLM_credentials credentials, out string providerURL);
                     RENRENIA.api.LLM.Parameters generationParams = new RENRENIA.api.LLM.Parameters(maxTokens, temperature, topK, topP);
-                    RENRENIA.api.LLM.GenerateText(credentials.ApiKey, credentials.Provider, credentials.Model, prompt, generationParams, ref response);
+                    RENRENIA.api.LLM.GenerateText(credentials.ApiKey, credentials.Provider, credentials.Model, prompt, generationParams, out response);
                 }
                 else
                 {
                     LocalAI.GenerativeAI.LLM.Parameters generationParams = new LocalAI.GenerativeAI.LLM.Parameters(maxTokens, temperature, topK, topP, repeatPenalty);
-                    LocalAI.GenerativeAI.GenerateText(prompt, generationParams, option, time, Program.resourcesPath, ref response);
+                    LocalAI.GenerativeAI.GenerateText(prompt, generationParams, option, time, Program.resourcesPath, out response);
                 }
 
                 // Check the result

@@ -142,7 +142,7 @@ namespace TexMiLAB.Transfer
                     getDocuments(openFile.FileName);
 
                     string storePath = Program.projectFolder + "vector_store";
-                    RENRENIA.Editor.VerifyFolderName(storePath, ref storePath);
+                    RENRENIA.Editor.VerifyFolderName(storePath, out storePath);
 
                     string resourcesPath = Program.resourcesPath;
 
@@ -286,14 +286,14 @@ namespace TexMiLAB.Transfer
 
                 string prompt = null;
 
-                LocalAI.RAG.BuildPrompt(template, query, embedding, numDocs, vectorStore, documents, resourcesPath, ref prompt);
+                LocalAI.RAG.BuildPrompt(template, query, embedding, numDocs, vectorStore, documents, resourcesPath, out prompt);
 
                 getCredentials(out LLM_credentials credentials, out string providerURL);
                 var parameters = new RENRENIA.api.LLM.Parameters(maxTokens, temperature, topK, topP);
 
                 string response = null;
 
-                RENRENIA.api.LLM.GenerateText(credentials.ApiKey, credentials.Provider, credentials.Model, prompt, parameters, ref response);
+                RENRENIA.api.LLM.GenerateText(credentials.ApiKey, credentials.Provider, credentials.Model, prompt, parameters, out response);
 
                 if (response.StartsWith("ERROR: "))
                 {

@@ -200,17 +200,17 @@ namespace TexMiLAB
                             NgramMatrices.GetDocNgramMatrix(texts, language, weight, stopList, startList, resourcesPath, out DataTable dt);
                             if (groupOutput.Visible && rbOutputMatrixClass.Checked)
                             {
-                                Datatable.InsertFieldandValues(dt, listClassAttribute.Text, classes, ref dt);
+                                Datatable.InsertFieldandValues(dt, listClassAttribute.Text, classes, out dt);
                             }
-                            DatasetConversion.ConvertDataTabletoCSV(dt, ref result); 
+                            DatasetConversion.ConvertDataTabletoCSV(dt, out result); 
                             break;
                         case "ngram-doc matrix": 
                             NgramMatrices.GetNgramDocMatrix(texts, language, weight, stopList, startList, resourcesPath, out dt);
-                            DatasetConversion.ConvertDataTabletoCSV(dt, ref result); 
+                            DatasetConversion.ConvertDataTabletoCSV(dt, out result); 
                             break;
                         case "ngram-ngram matrix": 
                             NgramMatrices.GetNgramNgramMatrix(texts, language, weight, stopList, startList, resourcesPath, out dt);
-                            DatasetConversion.ConvertDataTabletoCSV(dt, ref result); 
+                            DatasetConversion.ConvertDataTabletoCSV(dt, out result); 
                             break;
                     }
                     if (result == "") { throw new ArgumentException("No result has been generated."); }
@@ -296,14 +296,14 @@ namespace TexMiLAB
                 DataTable dtResult = null;
                 switch (listFeatureSelect.Text)
                 {
-                    case "chi-squared": FeatureSelect.ChiSquare(dt, perc, ref dtResult); break;
-                    case "document frequency": FeatureSelect.DocFrequency(dt, perc, ref dtResult); break;
-                    case "information gain": FeatureSelect.InformationGain(dt, perc, ref dtResult); break;
-                    case "pointwise mutual information": FeatureSelect.PointwiseMutualInformation(dt, perc, ref dtResult); break;
-                    case "odds ratio": FeatureSelect.OddsRatio(dt, perc, ref dtResult); break;
+                    case "chi-squared": FeatureSelect.ChiSquare(dt, perc, out dtResult); break;
+                    case "document frequency": FeatureSelect.DocFrequency(dt, perc, out dtResult); break;
+                    case "information gain": FeatureSelect.InformationGain(dt, perc, out dtResult); break;
+                    case "pointwise mutual information": FeatureSelect.PointwiseMutualInformation(dt, perc, out dtResult); break;
+                    case "odds ratio": FeatureSelect.OddsRatio(dt, perc, out dtResult); break;
                 }
                 string result = "";
-                DatasetConversion.ConvertDataTabletoCSV(dtResult, ref result);
+                DatasetConversion.ConvertDataTabletoCSV(dtResult, out result);
                 if (result == "") { throw new ArgumentException("No result has been generated."); }
                 Cursor.Current = Cursors.Default;
                 showResult(result, "dimension-filter");
@@ -331,7 +331,7 @@ namespace TexMiLAB
                 if (perc <= 0 || perc > 100) { throw new ArgumentException("The percentage of top features is wrong."); }
                 FeatureTransform.applyPCA(dt, maxPC, perc, out DataTable dtResult);
                 string result="";
-                DatasetConversion.ConvertDataTabletoCSV(dtResult, ref result);
+                DatasetConversion.ConvertDataTabletoCSV(dtResult, out result);
                 if (result == "") { throw new ArgumentException("No result has been generated."); }
                 Cursor.Current = Cursors.Default;
                 showResult(result, "dimension-filter");
@@ -356,11 +356,11 @@ namespace TexMiLAB
                 string op = ((MetroButton)sender).Text;
                 DataTable dtEigen = null;
                 if (op == "Eigenvalues") 
-                { FeatureTransform.PCAeigenvalues(dt, ref dtEigen); }
+                { FeatureTransform.PCAeigenvalues(dt, out dtEigen); }
                 else  
-                { FeatureTransform.PCAeigenvectors(dt, ref dtEigen); }
+                { FeatureTransform.PCAeigenvectors(dt, out dtEigen); }
                 string result = "";
-                DatasetConversion.ConvertDataTabletoCSV(dtEigen, ref result);
+                DatasetConversion.ConvertDataTabletoCSV(dtEigen, out result);
                 if (result == "") { throw new ArgumentException("No result has been generated."); }
                 Cursor.Current = Cursors.Default;
                 showResult(result, "dimension");

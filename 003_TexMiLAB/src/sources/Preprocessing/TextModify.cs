@@ -238,11 +238,11 @@ namespace TexMiLAB.Preprocessing
 
                                 if (regexSeparator.Length > 0)
                                 {
-                                    RENRENIA.corpus.preprocessing.TextModification.SplitTXT(corpus, regexSeparator, "regex", ref splitCorpuses);
+                                    RENRENIA.corpus.preprocessing.TextModification.SplitTXT(corpus, regexSeparator, "regex", out splitCorpuses);
                                 }
                                 else if (maxLength > 0)
                                 {
-                                    RENRENIA.corpus.preprocessing.TextModification.SplitTXT(corpus, maxLength, Program.resourcesPath, ref splitCorpuses);
+                                    RENRENIA.corpus.preprocessing.TextModification.SplitTXT(corpus, maxLength, Program.resourcesPath, out splitCorpuses);
                                 }
                                 for (int j = 0; j < splitCorpuses.Length; j++)
                                 {
@@ -278,7 +278,7 @@ namespace TexMiLAB.Preprocessing
                                 string name = names[i];
                                 for (int j = 0; j < regex.Count; j++)
                                 {
-                                    RENRENIA.corpus.preprocessing.TextModification.ReplaceTXT(corpus, regex[j], "regex", literal[j], ref corpus);
+                                    RENRENIA.corpus.preprocessing.TextModification.ReplaceTXT(corpus, regex[j], "regex", literal[j], out corpus);
                                 }
                                 RENRENIA.Editor.Save(corpus, this.txtTarget.Text + @"\" + name);
                             }
@@ -290,7 +290,7 @@ namespace TexMiLAB.Preprocessing
                             {
                                 string corpus = corpuses[i];
                                 string name = names[i];
-                                RENRENIA.corpus.preprocessing.TextModification.EncodeTXT(corpus, ref corpus);
+                                RENRENIA.corpus.preprocessing.TextModification.EncodeTXT(corpus, out corpus);
                                 RENRENIA.Editor.Save(corpus, this.txtTarget.Text + @"\" + name);
                             }
 

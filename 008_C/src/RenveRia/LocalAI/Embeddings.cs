@@ -24,6 +24,7 @@ namespace LocalAI
             if (model != null)
             {
                 model = model.ToLowerInvariant().Trim();
+                if (model == "e5" || model == "sbert") model = "base"; // the callers' names of the multilingual-e5 embedding
             }
             if (model != "small" && model != "base" && model != "large")
             {
@@ -233,7 +234,7 @@ namespace LocalAI
 
                     using (Stream tokenizerStream = File.OpenRead(tokenizerPath))
                     {
-                        _tokenizer = SentencePieceTokenizer.Create(tokenizerStream, addBeginOfSentence: true, addEndOfSentence: false);
+                        _tokenizer = SentencePieceTokenizer.Create(tokenizerStream, addBeginningOfSentence: true, addEndOfSentence: false);
                     }
                 }
 
@@ -469,7 +470,7 @@ namespace LocalAI
                 {
                     _tokenizer = SentencePieceTokenizer.Create(
                         tokenizerStream,
-                        addBeginOfSentence: false,
+                        addBeginningOfSentence: false,
                         addEndOfSentence: false);
                 }
             }

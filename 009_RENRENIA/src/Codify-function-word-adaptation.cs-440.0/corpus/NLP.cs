@@ -7,8 +7,7 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Accord.MachineLearning.Text.Stemmers;
 using RENRENIA.data;
-using RENRENIA.Enum;
-using NLP.UPosTagging;
+using static RENRENIA.corpus.preprocessing.NLP.UPosTagging;
 using PragmaticSegmenterNet;
 
 namespace RENRENIA.corpus.preprocessing
@@ -133,7 +132,7 @@ namespace RENRENIA.corpus.preprocessing
 
         public static void LemmatizeDocument(string input, string language, string inputType, string resourcesPath, out string result)
         {
-            LemmatizeDocument(input, language, inputType, resourcesPath, out var lemmas);
+            LemmatizeDocument(input, language, inputType, resourcesPath, out Dictionary<int, string[]> lemmas);
             var text = new StringBuilder();
             foreach (int key in lemmas.Keys)
             {
@@ -602,7 +601,7 @@ namespace RENRENIA.corpus.preprocessing
 
         public static void SelectByLanguage(string input, string language, string inputType, string resourcesPath, out string result)
         {
-            SelectByLanguage(input, language, inputType, resourcesPath, out var lines);
+            SelectByLanguage(input, language, inputType, resourcesPath, out List<string> lines);
             var text = new StringBuilder();
             foreach (string line in lines)
             {
@@ -623,7 +622,7 @@ namespace RENRENIA.corpus.preprocessing
 
         public static void SentenceSplitter(string input, string language, out string[] sentences)
         {
-            Language lang = Language.Default;
+            Language lang = Language.English;
             if (language == "spa") { lang = Language.Spanish; }
             sentences = Segmenter.Segment(input, lang).ToArray();
         }
@@ -651,7 +650,7 @@ namespace RENRENIA.corpus.preprocessing
 
         public static void SentenceSplitter(string input, string inputType, string language, out string result)
         {
-            SentenceSplitter(input, inputType, language, out var sentences);
+            SentenceSplitter(input, inputType, language, out Dictionary<int, string[]> sentences);
             var text = new StringBuilder();
             foreach (int key in sentences.Keys)
             {

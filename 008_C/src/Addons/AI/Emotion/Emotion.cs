@@ -3,28 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using RENRENIA.Miscellaneous;
-using RENRENIA.msc.tools;
 using RENRENIA.data;
-using RENRENIA.net.db_SQL;
-using RENRENIA.net.REST;
-using RENRENIA.net.email;
 using System.Reflection;
-using RENRENIA.app.build;
-using RENRENIA.app.dependencies;
-using RENRENIA.files.CSV;
-using RENRENIA.files.MOD;
-using RENRENIA.files.PDF;
-using RENRENIA.files.XML;
-using RENRENIA.extension.open;
-using RENRENIA.files.RTF;
-using RENRENIA.files.SND;
-using RENRENIA.files.VBN;
-using RENRENIA.extension.save;
-using RENRENIA.files.JSON;
-using RENRENIA.img.ANN;
-using RENRENIA.img.IMG;
-using RENRENIA.img.PNG;
 using System.IO;
 using System.IO.Compression;
 
@@ -256,7 +236,7 @@ namespace LocalAI
                 }
             }
 
-            Datatable.ConvertToString(dataTableResult, ref result);
+            Datatable.ConvertToString(dataTableResult, out result);
 
             return result;
         }

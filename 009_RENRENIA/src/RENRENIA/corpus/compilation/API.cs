@@ -4,7 +4,6 @@ using Google.Apis.Customsearch.v1;
 using Google.Apis.Customsearch.v1.Data;
 using Google.Apis.Services;
 using Google.Apis.YouTube.v3;
-using LumenWorks.Framework.IO.Csv;
 using MathNet.Numerics.Distributions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -419,6 +418,7 @@ namespace RENRENIA.corpus.compilation
 
             var youtubeService = new YouTubeService(new BaseClientService.Initializer()
             {
+                BaseUri = RENRENIA.api.ServiceAddress.Resolve("https://youtube.googleapis.com/"),
                 ApiKey = credentials.ApiKey,
                 ApplicationName = credentials.ApplicationName
             });
@@ -465,6 +465,7 @@ namespace RENRENIA.corpus.compilation
 
             var youtubeService = new YouTubeService(new BaseClientService.Initializer()
             {
+                BaseUri = RENRENIA.api.ServiceAddress.Resolve("https://youtube.googleapis.com/"),
                 ApiKey = credentials.ApiKey,
                 ApplicationName = credentials.ApplicationName
             });
@@ -508,7 +509,7 @@ namespace RENRENIA.corpus.compilation
 
         public static void APIquery(string url, out string output)
         {
-            var options = new RestClientOptions(url)
+            var options = new RestClientOptions(RENRENIA.api.ServiceAddress.Resolve(url))
             {
                 ThrowOnAnyError = true,
                 MaxTimeout = 10 * 1000
@@ -646,6 +647,7 @@ namespace RENRENIA.corpus.compilation
 
             var service = new CustomsearchService(new BaseClientService.Initializer()
             {
+                BaseUri = RENRENIA.api.ServiceAddress.Resolve("https://customsearch.googleapis.com/"),
                 ApiKey = credentials.ApiKey
             });
 
@@ -718,7 +720,7 @@ namespace RENRENIA.corpus.compilation
         public static async Task<string> redditGetAccessToken(Reddit.Credentials credentials)
         {
             var client = new HttpClient();
-            var request = new HttpRequestMessage(HttpMethod.Post, "https://www.reddit.com/api/v1/access_token");
+            var request = new HttpRequestMessage(HttpMethod.Post, RENRENIA.api.ServiceAddress.Resolve("https://www.reddit.com/api/v1/access_token"));
 
             request.Headers.TryAddWithoutValidation("User-Agent", credentials.UserAgent);
 
@@ -808,7 +810,7 @@ namespace RENRENIA.corpus.compilation
             string url = $"https://oauth.reddit.com/search?q={Uri.EscapeDataString(query)}&type=link&limit={maxNumPosts}";
             var client = new HttpClient();
 
-            using (var request = new HttpRequestMessage(HttpMethod.Get, url))
+            using (var request = new HttpRequestMessage(HttpMethod.Get, RENRENIA.api.ServiceAddress.Resolve(url)))
             {
                 request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", credentials.AccessToken);
                 request.Headers.TryAddWithoutValidation("User-Agent", credentials.UserAgent);
@@ -861,7 +863,7 @@ namespace RENRENIA.corpus.compilation
             string url = $"https://oauth.reddit.com/r/{subreddit}/comments/{postId}?limit={maxNumComments}&depth=1&raw_json=1";
 
             using (var httpClient = new HttpClient())
-            using (var request = new HttpRequestMessage(HttpMethod.Get, url))
+            using (var request = new HttpRequestMessage(HttpMethod.Get, RENRENIA.api.ServiceAddress.Resolve(url)))
             {
                 request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", credentials.AccessToken);
                 request.Headers.TryAddWithoutValidation("User-Agent", credentials.UserAgent);
@@ -907,7 +909,7 @@ namespace RENRENIA.corpus.compilation
                         var childrenParam = string.Join(",", chunk);
                         string moreUrl = $"https://oauth.reddit.com/api/morechildren?api_type=json&raw_json=1&link_id=t3_{postId}&children={childrenParam}";
 
-                        using (var moreReq = new HttpRequestMessage(HttpMethod.Get, moreUrl))
+                        using (var moreReq = new HttpRequestMessage(HttpMethod.Get, RENRENIA.api.ServiceAddress.Resolve(moreUrl)))
                         {
                             moreReq.Headers.Authorization = new AuthenticationHeaderValue("Bearer", credentials.AccessToken);
                             moreReq.Headers.TryAddWithoutValidation("User-Agent", credentials.UserAgent);
@@ -1051,7 +1053,7 @@ namespace RENRENIA.corpus.compilation
             {
                 string searchQuery = $"w/rest.php/v1/search/page?q={Uri.EscapeDataString(query)}&limit={limit}";
 
-                using (var request = new HttpRequestMessage(new HttpMethod("GET"), baseUrl + searchQuery))
+                using (var request = new HttpRequestMessage(new HttpMethod("GET"), RENRENIA.api.ServiceAddress.Resolve(baseUrl + searchQuery)))
                 {
                     request.Headers.UserAgent.ParseAdd("TexMiLab_Wikipedia_Query/0.0");
                     var response = await client.SendAsync(request).ConfigureAwait(false);

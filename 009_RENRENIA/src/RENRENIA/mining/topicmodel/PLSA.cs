@@ -1,3 +1,4 @@
+using Accord.Math;
 using Plsa;
 using System;
 using System.Collections.Generic;

@@ -26,14 +26,14 @@ namespace TexMiLAB
                         //Regex
                         string regex = Transform_txtRegex.Text.Trim();
                         if (regex.Length == 0) { throw new ArgumentException("Please, insert regular expression."); }
-                        RENRENIA.data.neural.TransformMatrix.ReduceItemsByRegex(words, data, task, regex, ref transform_matrix);
+                        RENRENIA.data.neural.TransformMatrix.ReduceItemsByRegex(words, data, task, regex, out transform_matrix);
                     }
                     else if (Transform_rbDataset.Checked)
                     {
                         //Word List
                         string fileDataset = Transform_TxtFile2.Text.Trim();
                         if (fileDataset.Length == 0) { throw new ArgumentException("Please, choose a dataset."); }
-                        RENRENIA.data.neural.TransformMatrix.ReduceItemsByWordList(words, data, task, fileDataset, ref transform_matrix);
+                        RENRENIA.data.neural.TransformMatrix.ReduceItemsByWordList(words, data, task, fileDataset, out transform_matrix);
                     }
                 }
                 else if (Transform_toggleDimensions.Checked)
@@ -44,7 +44,7 @@ namespace TexMiLAB
                     if (Transform_ReductionPCA.Checked)
                     {
                         //PCA
-                        RENRENIA.data.neural.TransformMatrix.ReduceDimensionsPCA(words, data, dimensions, ref transform_matrix);
+                        RENRENIA.data.neural.TransformMatrix.ReduceDimensionsPCA(words, data, dimensions, out transform_matrix);
                     }
                     else if (Transform_ReductionTSNE.Checked)
                     {
@@ -52,7 +52,7 @@ namespace TexMiLAB
                         int perplexity = 0;
                         if (!int.TryParse(Transform_txtPerplexity.Text.Trim(), out perplexity)) { throw new ArgumentException("Wrong perplexity value."); }
                         if (perplexity < 5 || perplexity > 50) { throw new ArgumentException("The perplexity value should be between 5 and 50."); }
-                        RENRENIA.data.neural.TransformMatrix.ReduceDimensionsTSNE(words, data, dimensions, perplexity, ref transform_matrix);
+                        RENRENIA.data.neural.TransformMatrix.ReduceDimensionsTSNE(words, data, dimensions, perplexity, out transform_matrix);
                     }
                 }
                 if (transform_matrix.Keys.Count == 0) { throw new ArgumentException("Sorry, no matrix has been generated."); }
@@ -158,7 +158,7 @@ namespace TexMiLAB
                         double[] v1 = data_1[i];
                         double[] v2 = data_2[index];
                         double[] nv = null;
-                        RENRENIA.data.neural.TransformMatrix.CombineVectors(v1, v2, composition, param1, param2, ref nv);
+                        RENRENIA.data.neural.TransformMatrix.CombineVectors(v1, v2, composition, param1, param2, out nv);
                         combine_matrix.Add(terms_1[i], nv);
                     }
                 }
@@ -228,8 +228,8 @@ namespace TexMiLAB
                 if (words == null || data == null) { throw new ArgumentException("Please, select the matrix again."); }
                 if (words.Length > 100) { throw new ArgumentException("Sorry, there are too many items to be clustered (maximum number: 100)."); }
                 string result = "";
-                if (Cluster_rbKMeans.Checked) { RENRENIA.mining.clustering.Kmeans.Apply(data, words, false, ref result); }
-                else if (Cluster_rbHAC.Checked) { RENRENIA.mining.clustering.HAC.Apply(data, words, false, ref result); }
+                if (Cluster_rbKMeans.Checked) { RENRENIA.mining.clustering.Kmeans.Apply(data, words, false, out result); }
+                else if (Cluster_rbHAC.Checked) { RENRENIA.mining.clustering.HAC.Apply(data, words, false, out result); }
                 RENRENIA.Editor.Save(result, Program.projectFolder + "clustering.csv");
                 Cursor.Current = Cursors.Default;
                 MetroFramework.MetroMessageBox.Show(this, "\n\nThe operation was SUCCESSFULLY DONE!!!!", "INFORMATION", MessageBoxButtons.OK, MessageBoxIcon.Question);

@@ -179,19 +179,19 @@ namespace TexMiLAB
                 switch (algorithm)
                 {
                     case "K-Means":
-                        Kmeans.Apply(dataset, idAttribute, clusters, details, ref result);
+                        Kmeans.Apply(dataset, idAttribute, clusters, details, out result);
                         break;
 
                     case "Hierarchical Agglomerative Clustering":
-                        HAC.Apply(dataset, idAttribute, details, ref result);
+                        HAC.Apply(dataset, idAttribute, details, out result);
                         break;
 
                     case "HDBSCAN":
-                        HDBSCAN.Apply(dataset, idAttribute, clusters, details, ref result);
+                        HDBSCAN.Apply(dataset, idAttribute, clusters, details, out result);
                         break;
 
                     case "Gaussian Mixture Model":
-                        GMM.Apply(dataset, idAttribute, clusters, details, ref result);
+                        GMM.Apply(dataset, idAttribute, clusters, details, out result);
                         break;
 
                     case "Probabilistic Latent Semantic Analysis":

@@ -1,0 +1,54 @@
+// Stand-in for MetroFramework (MetroModernUI): MetroForm as a plain WinForms Form.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace MetroFramework.Forms
+{
+    public enum MetroFormBorderStyle { None, FixedSingle }
+    public enum MetroFormShadowType { None, Flat, DropShadow, SystemShadow, AeroShadow, Default }
+
+    public class MetroForm : Form
+    {
+        private MetroFormBorderStyle borderStyle = MetroFormBorderStyle.None;
+        private bool resizable = true;
+        private MetroColorStyle style = MetroColorStyle.Blue;
+        private MetroThemeStyle theme = MetroThemeStyle.Light;
+
+        public MetroForm()
+        {
+            StartPosition = FormStartPosition.CenterScreen;
+            BackColor = Color.White;
+        }
+
+        public MetroFormBorderStyle BorderStyle
+        {
+            get { return borderStyle; }
+            set { borderStyle = value; applyBorder(); }
+        }
+
+        public bool Resizable
+        {
+            get { return resizable; }
+            set { resizable = value; applyBorder(); }
+        }
+
+        public MetroFormShadowType ShadowType { get; set; }
+
+        public MetroColorStyle Style
+        {
+            get { return style; }
+            set { style = value; }
+        }
+
+        public MetroThemeStyle Theme
+        {
+            get { return theme; }
+            set { theme = value; BackColor = MetroStyle.Back(value); ForeColor = MetroStyle.Fore(value); }
+        }
+
+        void applyBorder()
+        {
+            FormBorderStyle = resizable ? FormBorderStyle.Sizable : FormBorderStyle.FixedSingle;
+        }
+    }
+}

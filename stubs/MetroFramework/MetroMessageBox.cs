@@ -1,0 +1,13 @@
+// Stand-in for MetroFramework (MetroModernUI): MetroMessageBox, shown as a plain WinForms message box.
+using System.Windows.Forms;
+
+namespace MetroFramework
+{
+    public static class MetroMessageBox
+    {
+        public static DialogResult Show(IWin32Window owner, string message, string title, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return MessageBox.Show(owner, (message ?? "").Trim('\n'), title, buttons, icon);
+        }
+    }
+}
