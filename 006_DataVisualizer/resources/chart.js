@@ -21,7 +21,8 @@
     function steps(r) {
         var span = r.max - r.min, step = Math.pow(10, Math.floor(Math.log(span / 5) / Math.LN10)), out = [];
         [1, 2, 5, 10].some(function (m) { if (span / (step * m) <= 10) { step *= m; return true; } return false; });
-        for (var v = Math.ceil(r.min / step) * step; v <= r.max + step * 1e-9; v += step) out.push(+v.toPrecision(12));
+        var digits = Math.max(0, -Math.floor(Math.log(step) / Math.LN10));
+        for (var k = Math.ceil(r.min / step - 1e-9); k * step <= r.max + step * 1e-9; k++) out.push(+(k * step).toFixed(digits));
         return out;
     }
 

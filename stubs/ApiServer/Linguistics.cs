@@ -84,7 +84,8 @@ namespace ApiServer
         private static void tagSpanish(Word w, string lower)
         {
             if (lower.EndsWith("mente")) { w.UPos = "ADV"; w.XPos = "rg"; }
-            else if (lower.EndsWith("ar") || lower.EndsWith("er") || lower.EndsWith("ir")) { w.UPos = "VERB"; w.XPos = "vmn0000"; }
+            else if ((lower.EndsWith("ar") || lower.EndsWith("er") || lower.EndsWith("ir")) && lower.Length > 4) { w.UPos = "VERB"; w.XPos = "vmn0000"; }
+            else if ((lower.EndsWith("an") || lower.EndsWith("en")) && lower.Length > 5) { w.UPos = "VERB"; w.XPos = "vmip3p0"; }
             else if (lower.EndsWith("ando") || lower.EndsWith("iendo")) { w.UPos = "VERB"; w.XPos = "vmg0000"; }
             else if (new[] { "oso", "osa", "ble", "ivo", "iva", "al", "ico", "ica" }.Any(s => lower.EndsWith(s)) && lower.Length > 4) { w.UPos = "ADJ"; w.XPos = "aq0000"; }
             else if (lower.EndsWith("s") && lower.Length > 3) { w.UPos = "NOUN"; w.XPos = "ncmp000"; w.Lemma = lower.EndsWith("es") && lower.Length > 5 ? lower.Substring(0, lower.Length - 2) : lower.Substring(0, lower.Length - 1); }

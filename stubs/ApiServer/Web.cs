@@ -51,7 +51,7 @@ namespace ApiServer
                 {
                     Title = Text.Title(about) + " news " + (n + 1),
                     Link = self.TrimEnd('/') + "/item-" + (n + 1) + ".html",
-                    Summary = "<p>The latest about <b>" + about + "</b>,\tpart " + (n + 1) + ".</p>",
+                    Summary = "<p>The latest about " + about + ",\tpart " + (n + 1) + ".</p>",
                     Date = today.AddDays(-2 * n)
                 };
             }).ToList();

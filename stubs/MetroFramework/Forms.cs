@@ -46,6 +46,23 @@ namespace MetroFramework.Forms
             set { theme = value; BackColor = MetroStyle.Back(value); ForeColor = MetroStyle.Fore(value); }
         }
 
+        /// <summary>Metro forms show their title inside the window, at the top left.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            using (Font font = new Font("Segoe UI", 18f, FontStyle.Regular, GraphicsUnit.Point))
+            using (Brush brush = new SolidBrush(theme == MetroThemeStyle.Dark ? Color.White : Color.Black))
+            {
+                e.Graphics.DrawString(Text, font, brush, 20, 20);
+            }
+        }
+
+        protected override void OnTextChanged(System.EventArgs e)
+        {
+            base.OnTextChanged(e);
+            Invalidate();
+        }
+
         void applyBorder()
         {
             FormBorderStyle = resizable ? FormBorderStyle.Sizable : FormBorderStyle.FixedSingle;

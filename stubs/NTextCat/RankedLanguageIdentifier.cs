@@ -5,7 +5,7 @@
 // Profile file (XML):
 //   <LanguageProfiles maxNGramLength="3">
 //     <Language iso639_3="eng" iso639_2T="eng" englishName="English">
-//       <NGram text="_th" count="120" />   (n-grams in any order; their counts give the ranking)
+//       e 112  _th 37  the 27 ...          (pairs "n-gram count" separated by white space; the counts give the ranking)
 //     </Language>
 //   </LanguageProfiles>
 // Words are lower-cased runs of letters, padded with '_' at both ends; n-grams of 1 to maxNGramLength characters.
@@ -61,12 +61,11 @@ namespace IvanAkcheurov.NTextCat.Lib
                     (string)language.Attribute("iso639_3"),
                     (string)language.Attribute("englishName"),
                     (string)language.Attribute("localName"));
-                var counts = language.Elements("NGram").Select(ngram => new
-                {
-                    Text = (string)ngram.Attribute("text"),
-                    Count = long.Parse((string)ngram.Attribute("count"), CultureInfo.InvariantCulture)
-                });
-                models.Add(Tuple.Create(info, RankedLanguageIdentifier.Rank(counts.ToDictionary(c => c.Text, c => c.Count))));
+                string[] pairs = language.Value.Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                var counts = new Dictionary<string, long>(StringComparer.Ordinal);
+                for (int i = 0; i + 1 < pairs.Length; i += 2)
+                    counts[pairs[i]] = long.Parse(pairs[i + 1], CultureInfo.InvariantCulture);
+                models.Add(Tuple.Create(info, RankedLanguageIdentifier.Rank(counts)));
             }
             return new RankedLanguageIdentifier(models, maxLength);
         }

@@ -87,6 +87,28 @@ namespace TexMiLAB.Tests.Mining
             Assert.Equal(new[] { 0.6, 0.8 }, unit, new Tolerance());
         }
 
+        [Fact]
+        public void AverageKappaNeedsThreeRaters()
+        {
+            var e = Assert.Throws<ArgumentException>(() => Agreement.ApplyKappaTest(annotations(), new[] { "A", "B" }, 3, out string r));
+            Assert.Equal("ERROR: There should be at least three raters.", e.Message);
+        }
+
+        [Fact]
+        public void CorrespondenceAnalysisNeedsNoMoreColumnsThanRows()
+        {
+            Func<DataTable> wide = () => table(new[] { "source", "economy", "music", "games", "weather" },
+                new[] { "news", "10", "3", "2", "5" }, new[] { "blog", "2", "12", "3", "5" });
+
+            var e = Assert.Throws<ArgumentException>(() => Exploration.ApplyCorrespondenceAnalysis(wide(), false, null, out string r));
+            Assert.StartsWith("please, transpose the dataset", e.Message);
+
+            Exploration.ApplyCorrespondenceAnalysis(wide(), true, null, out string report);
+            Assert.Contains("1\t", report);
+            Assert.Contains("1.0000", report);
+            Assert.Contains("weather\t", report);
+        }
+
         private class Tolerance : IEqualityComparer<double>
         {
             public bool Equals(double x, double y) => Math.Abs(x - y) < 1e-9;

@@ -23,7 +23,7 @@ namespace TexMiLAB.Tests.Services
             return server.Value.BaseAddress;
         }
 
-        /// <summary>A resources folder (ending with the separator, as the program passes it) holding the shipped CDA prompts and the given word list.</summary>
+        /// <summary>A resources folder (ending with the separator, as the program passes it) holding the shipped CDA prompts and language profiles, and the given word list.</summary>
         public static string Resources(params string[] functionalWords)
         {
             string folder = TestFolder.Create() + Path.DirectorySeparatorChar;
@@ -31,6 +31,10 @@ namespace TexMiLAB.Tests.Services
             Directory.CreateDirectory(prompts);
             foreach (string file in Directory.GetFiles(Path.Combine(RepositoryRoot(), "003_TexMiLAB", "resources", "prompts", "cda")))
                 File.Copy(file, Path.Combine(prompts, Path.GetFileName(file)));
+
+            string profiles = Path.Combine(folder, "others", "NTextCat");
+            Directory.CreateDirectory(profiles);
+            File.Copy(Path.Combine(RepositoryRoot(), "003_TexMiLAB", "resources", "others", "NTextCat", "Core14.profile.xml"), Path.Combine(profiles, "Core14.profile.xml"));
 
             string words = Path.Combine(folder, "others", "words");
             Directory.CreateDirectory(words);

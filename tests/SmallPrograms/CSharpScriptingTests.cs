@@ -19,7 +19,7 @@ namespace TexMiLAB.Tests.SmallPrograms
 
         private static CSharpScripting.CodeEditor openEditor()
         {
-            typeof(CSharpScripting.Program).GetField("resourcesPath").SetValue(null, TestFolder.Create() + "\\resources\\");
+            typeof(CSharpScripting.CodeEditor).Assembly.GetType("CSharpScripting.Program").GetField("resourcesPath").SetValue(null, TestFolder.Create() + "\\resources\\");
             var editor = new CSharpScripting.CodeEditor();
             editor.Show();
             Application.DoEvents();
@@ -27,21 +27,30 @@ namespace TexMiLAB.Tests.SmallPrograms
         }
 
         [Fact]
-        public void NewScriptIsSavedAndReadBack()
+        public void NewScriptIsSavedAndOpenedAgain()
         {
             var editor = openEditor();
             var script = (CDS.CSharpScripting.CodeEditor)field(editor, "csharpEditor");
             click(editor, "newToolStripMenuItem_Click");
             Assert.Contains("RENRENIA.dll", script.CDSScript);
 
-            string folder = TestFolder.Create();
-            setField(editor, "directoryName", folder);
-            setField(editor, "fileName", "script.txt");
-            script.CDSScript = script.CDSScript + "Console.WriteLine(1);";
-            click(editor, "btSave_Click");
+            string file = Path.Combine(TestFolder.Create(), "script.txt");
+            string text = script.CDSScript + "Console.WriteLine(1);";
+            script.CDSScript = text;
+            using (var answers = new ModalAnswers())
+            {
+                answers.QueuePath(file);
+                click(editor, "saveToolStripMenuItem_Click");
+                script.CDSScript = "changed";
+                click(editor, "btSave_Click");
+                click(editor, "newToolStripMenuItem_Click");
+                answers.QueuePath(file);
+                click(editor, "openToolStripMenuItem_Click");
+                Assert.Empty(answers.Messages);
+            }
 
-            global::RENRENIA.data.Files.ReadText(Path.Combine(folder, "script.txt"), out string saved);
-            Assert.Equal(script.CDSScript, saved);
+            Assert.Equal("changed", script.CDSScript);
+            Assert.Contains("script.txt", ((Label)field(editor, "lbFileName")).Text);
             editor.Close();
         }
 
@@ -52,20 +61,23 @@ namespace TexMiLAB.Tests.SmallPrograms
             var script = (CDS.CSharpScripting.CodeEditor)field(editor, "csharpEditor");
             var output = (CDS.CSharpScripting.OutputPanel)field(editor, "outputPanel");
             click(editor, "newToolStripMenuItem_Click");
-            script.CDSScript = script.CDSScript +
+            // Under the test host the program's folder (where the header's #r lines point) is this test's output folder.
+            script.CDSScript = script.CDSScript.Replace(Application.StartupPath, AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/')) +
                 "Datatable.Create(new[] { \"word\" }, out DataTable table);\n" +
                 "table.Rows.Add(\"corpus\");\n" +
                 "Datatable.ConvertToString(table, out string text);\n" +
                 "Console.WriteLine(text.Replace(Environment.NewLine, \"|\") + typeof(LocalAI.Sentiment).Name);\n";
 
             click(editor, "btCompile_Click");
-            Assert.Contains("0 error(s)", output.Output);
-            click(editor, "btExecute_Click");
+            Assert.True(output.Output.Contains("0 error(s)"), output.Output);
+            using (new ModalAnswers())
+                click(editor, "btExecute_Click");
             Assert.Contains("word|corpus|Sentiment", output.Output);
 
             script.CDSScript = script.CDSScript + "throw new ArgumentException(\"bad input\");";
             click(editor, "btCompile_Click");
-            click(editor, "btExecute_Click");
+            using (new ModalAnswers())
+                click(editor, "btExecute_Click");
             Assert.Contains("1 msg: bad input", output.Output);
 
             script.CDSScript = script.CDSScript + "int x = \"text\";";
@@ -77,8 +89,14 @@ namespace TexMiLAB.Tests.SmallPrograms
         [Fact]
         public void HelpListsAndFiltersLibraryMethods()
         {
+            // Help reads RENRENIA.xml beside the program: under the test host that is the test host's folder.
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RENRENIA.xml"), Path.Combine(Application.StartupPath, "RENRENIA.xml"), true);
             var help = new CSharpScripting.Help { library = "RENRENIA" };
-            help.PopulateMethodList(null);
+            using (var answers = new ModalAnswers())
+            {
+                help.PopulateMethodList(null);
+                Assert.Empty(answers.Messages);
+            }
             var topics = (ListBox)field(help, "lbTopics");
             Assert.Contains("Data", topicNames(topics));
 

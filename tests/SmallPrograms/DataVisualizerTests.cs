@@ -142,7 +142,7 @@ namespace TexMiLAB.Tests.SmallPrograms
                 Pick(form, "listTargetVertex", "to");
                 Pick(form, "listWeight", "weight");
                 string network = Visualize(form, answers, "tabNetwork", app, "visualize_network_graph.html");
-                Assert.Contains("digraph G {0 [label=\"text\"];1 [label=\"mining\"];2 [label=\"corpus\"];0 -- 1 [label=\"0.90\"];1 -- 2 [label=\"0.50\"];}", network);
+                Assert.Contains("digraph G {0 [label=\"text\"];1 [label=\"mining\"];2 [label=\"corpus\"];0 -> 1 [label=\"0.90\"];1 -> 2 [label=\"0.50\"];}", network);
                 Assert.True(File.Exists(Path.Combine(app, "temp", "vis.js")));
             }
             form.Close();
@@ -170,7 +170,7 @@ namespace TexMiLAB.Tests.SmallPrograms
 
                 string html = Visualize(form, answers, "tabVectorSpace", app, "visualize_vector_space.html");
                 Assert.Equal(2, groups.Items.Count);
-                Assert.Contains("var xyValues1 = JSON.parse(\"[{\\\"tag\\\":\\\"dog\\\",\\\"x\\\":0.8,\\\"y\\\":0.6}", html);
+                Assert.Contains("var xyValues1 = JSON.parse(\"[{\\u0022tag\\u0022:\\u0022dog\\u0022,\\u0022x\\u0022:0.8,\\u0022y\\u0022:0.6}", html);
                 Assert.Contains("{ pointRadius: 4, pointBackgroundColor: \"#0000FF\", data: xyValues2 }", html);
                 Assert.DoesNotContain("saw", html);
             }

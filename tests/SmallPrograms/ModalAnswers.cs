@@ -9,7 +9,7 @@ namespace TexMiLAB.Tests.SmallPrograms
     /// <summary>
     /// Answers, on the test's UI thread, the modal windows a form opens while one of its handlers runs (Mono's WinForms):
     /// message boxes are read and closed, open/save file dialogs get the next queued path and are accepted, folder dialogs
-    /// are accepted as they are, and any other modal window is read and closed.
+    /// are accepted as they are, and any other modal window is read and closed. A file dialog with no path queued is cancelled.
     /// </summary>
     internal sealed class ModalAnswers : IDisposable
     {
@@ -53,7 +53,12 @@ namespace TexMiLAB.Tests.SmallPrograms
                 else if (type.Name == "DialogForm")
                 {
                     object dialog = type.GetField("owner", Private).GetValue(form);
-                    if (dialog is FileDialog)
+                    if (dialog is FileDialog && paths.Count == 0)
+                    {
+                        // Nothing queued: cancel rather than leave the test waiting.
+                        ((Button)typeof(FileDialog).GetField("cancelButton", Private).GetValue(dialog)).PerformClick();
+                    }
+                    else if (dialog is FileDialog)
                     {
                         ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = paths.Dequeue();
                         ((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick();

@@ -72,7 +72,11 @@ namespace TexMiLAB.Tests.SmallPrograms
             using (var closer = MessageBoxCloser.Start(errors))
             using (var main = new demo.Main())
             {
-                ((Task)call(main, "LoadDataAsync")).Wait();
+                // the Shown handler's loading, with the window's message loop running until it ends
+                var loading = (Task)call(main, "LoadDataAsync");
+                while (!loading.IsCompleted)
+                    Application.DoEvents();
+                Assert.Null(loading.Exception);
 
                 // #1 conceptual profiles
                 var input = control<TextBox>(main, "txtInput");
@@ -135,6 +139,33 @@ namespace TexMiLAB.Tests.SmallPrograms
                     Assert.Equal(schema.Text, input.Text);
                 }
                 Assert.Empty(errors);
+            }
+        }
+        [Fact]
+        public void ProfilesWarnAboutSynsetsOutsideTheDataAndRefuseShortSynsets()
+        {
+            string app = makeData();
+            typeof(demo.Main).Assembly.GetType("demo.Program").GetField("appDirectory").SetValue(null, app);
+
+            var errors = new List<string>();
+            using (var closer = MessageBoxCloser.Start(errors))
+            using (var main = new demo.Main())
+            {
+                var loading = (Task)call(main, "LoadDataAsync");
+                while (!loading.IsCompleted)
+                    Application.DoEvents();
+
+                var input = control<TextBox>(main, "txtInput");
+                var output = control<TextBox>(main, "txtOutput");
+                input.Text = "(animal-100015388 | cat-102121620)";
+                click(main, "btProfiles_Click");
+                Assert.Empty(errors);
+                Assert.Contains("WARNING!!!" + Environment.NewLine + "The synset 100015388 is a common WordNet synset." + Environment.NewLine +
+                    "The synset 102121620 does not have a LessLex embedding." + Environment.NewLine + "The synset 102121620 does not exist in WordNet.", output.Text);
+
+                input.Text = "(dog-102084071 | cat-1021216)";
+                click(main, "btProfiles_Click");
+                Assert.Equal(new[] { "ERROR: Error: The synset 1021216 does not have 9 digits." }, errors);
             }
         }
     }

@@ -123,5 +123,31 @@ namespace TexMiLAB.Tests.SmallPrograms
                 }, File.ReadAllLines(Path.Combine(datasets, "talk_markers.csv")));
             }
         }
+
+        [Fact]
+        public void TimeCodesNeedWholeWordsOfTheCaption()
+        {
+            string collection = makeCollection();
+            var messages = new List<string>();
+            using (var closer = MessageBoxCloser.Start(messages))
+            using (var main = new VideoAnnotator.Main())
+            {
+                main.Show();
+                call(main, "loadCollection", collection);
+                control<ListBox>(main, "lstVideos").SelectedIndex = 0;
+                var caption = control<TextBox>(main, "txtCaption");
+                Assert.Equal("hello world again", caption.Text);
+
+                caption.Select(6, 8);   // "world ag"
+                click(main, "btTimecode_Click");
+                Assert.Equal(new[] { "ERROR: Error: The selected text must contain complete words." }, messages);
+                Assert.Equal("", control<TextBox>(main, "txtStart").Text);
+
+                caption.Select(0, 11);  // "hello world"
+                click(main, "btTimecode_Click");
+                Assert.Equal("00:00:01.000", control<TextBox>(main, "txtStart").Text);
+                Assert.Equal("00:00:01.900", control<TextBox>(main, "txtEnd").Text);
+            }
+        }
     }
 }

@@ -171,7 +171,7 @@ namespace TexMiLAB.Tests.SmallPrograms
                 Click(form, "btAbrirXml_Click");
                 Assert.Equal(project, Get<TextBox>(form, "txtXML").Text);
                 Click(form, "btAplicar_Click");
-                Assert.Equal(1, answers.Messages.Count);
+                Assert.Single(answers.Messages);
             }
             Assert.Equal("id,title\nb1,Corpus\nb2,Minería\n", File.ReadAllText(saved, Encoding.GetEncoding("iso-8859-1")).Replace("\r\n", "\n"));
             string[] lines = result.Text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);

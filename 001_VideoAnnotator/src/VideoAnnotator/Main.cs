@@ -186,7 +186,7 @@ namespace VideoAnnotator
 
                 DataTable markers = Common.MergeDataTablesFromGridViews(Common.GetDataTableFromGrid(dgvVisualMarkers), Common.GetDataTableFromGrid(dgvLinguisticMarkers));
                 string markersFile = Path.Combine(collectionPath, "datasets", Path.GetFileNameWithoutExtension(currentVideo) + "_markers.csv");
-                RENRENIA.Editor.Overwrite(Common.SaveDataTableAsCSV(markers).TrimEnd(), markersFile);
+                RENRENIA.Editor.Overwrite(Common.SaveDataTableAsCSV(markers).TrimEnd('\r', '\n'), markersFile);
                 lbStatus.Text = "Markers exported to " + markersFile;
             }
             catch (Exception ex)

@@ -358,6 +358,7 @@ namespace VideoAnnotator
             {
                 // Cancel the cell edit and restore the old value
                 dgvSubtitles.CancelEdit();
+                e.Cancel = true;
 
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
                 System.Windows.Forms.MessageBox.Show("Error: " + ex.Message, "ERROR",

@@ -6,7 +6,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using RENRENIA.corpus.compilation;
-using RENRENIA.corpus.preprocessing.DatasetConversion;
+using static RENRENIA.corpus.preprocessing.DatasetConversion;
 using RENRENIA.data;
 using System.Linq;
 using System.Collections.Generic;

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 
 namespace TexMiLAB
@@ -23,6 +24,8 @@ namespace TexMiLAB
         [STAThread]
         static void Main()
         {
+            // relative paths (TexMiLAB_settings.txt) are read from the program's folder, as when it is started from its icon
+            Directory.SetCurrentDirectory(Application.StartupPath);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new TexMiLAB.Main());

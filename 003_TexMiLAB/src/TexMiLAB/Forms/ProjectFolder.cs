@@ -105,7 +105,8 @@ namespace TexMiLAB
 
             Program.projectFolder = trimSeparator(projectFolder) + "\\";
             Program.resourcesPath = trimSeparator(resourcesPath) + "\\";
-            Program.projectDatabase = Program.projectFolder + DatabaseName;
+            // the database path goes to the native SQLite library, which reads it as it is: it takes the system's separator
+            Program.projectDatabase = Path.Combine(trimSeparator(projectFolder), DatabaseName);
 
             if (!File.Exists(Program.projectDatabase))
                 RENRENIA.data.Database.CreateDatabase(Program.projectDatabase);

@@ -84,7 +84,6 @@ namespace TexMiLAB
             gridTable.BackgroundColor = Color.White;
             gridTable.AllowUserToAddRows = true;
             gridTable.AllowUserToDeleteRows = true;
-            gridTable.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             gridTable.Name = "gridTable";
 
             btExport.Location = new Point(23, 555);

@@ -111,7 +111,6 @@ namespace TexMiLAB.Preprocessing
             gridResult.ReadOnly = true;
             gridResult.AllowUserToAddRows = false;
             gridResult.BackgroundColor = Color.White;
-            gridResult.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             gridResult.Name = "gridResult";
 
             lbNumItems.AutoSize = true;

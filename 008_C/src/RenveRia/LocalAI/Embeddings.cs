@@ -138,7 +138,7 @@ namespace LocalAI
 
                 for (int i = 0; i < candidateEmbeddings.Count; i++)
                 {
-                    ExploreMatrix.GetCosineSimilarity(queryEmbedding, candidateEmbeddings[i], ref cos_sim);
+                    ExploreMatrix.GetCosineSimilarity(queryEmbedding, candidateEmbeddings[i], out cos_sim);
                     e5Scores[i] = cos_sim;
                     indices[i] = i;
                 }

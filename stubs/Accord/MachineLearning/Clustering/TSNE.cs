@@ -42,7 +42,8 @@ namespace Accord.MachineLearning.Clustering
                 }
             }
 
-            double eta = 200;
+            // learning rate n / (4 * early exaggeration): larger steps make the exaggerated attraction overshoot and diverge
+            double eta = n / (4.0 * 12);
             double[,] num = new double[n, n];
             double[][] gradient = new double[n][];
             for (int i = 0; i < n; i++) gradient[i] = new double[dims];

@@ -547,7 +547,7 @@ namespace RENRENIA.discourse
                     continue;
                 }
 
-                string pattern = @"\b([^\s/]+)/" + marker + @"/r\w+\s([^\s/]+)/[^\s/]+/a\w+";
+                string pattern = @"\b([^\s/]+)/" + marker + @"/r\w+\s([^\s/]+)/[^\s/]+/(?:a|j)\w+";
                 string quotation = "-";
                 for (int d = 0; d < posTaggedDocs.Count; d++)
                 {

@@ -754,7 +754,7 @@ namespace RENRENIA.corpus.preprocessing
             foreach (string input in posTaggedDocs)
             {
                 // Match each adverb followed by an adjective
-                string pattern = @"\b[^\s/]+/([^\s/]+)/r\w+\s[^\s/]+/[^\s/]+/a\w+";
+                string pattern = @"\b[^\s/]+/([^\s/]+)/r\w+\s[^\s/]+/[^\s/]+/(?:a|j)\w+";
                 MatchCollection matches = Regex.Matches(input, pattern);
                 foreach (Match match in matches)
                 {
@@ -788,7 +788,7 @@ namespace RENRENIA.corpus.preprocessing
             Dictionary<string, List<string>> intensifierSynsets = new Dictionary<string, List<string>>();
             foreach (string input in posTaggedDocs)
             {
-                string pattern = @"\b([^\s/]+)/[^\s/]+/r\w+\s([^\s/]+)/[^\s/]+/a\w+";
+                string pattern = @"\b([^\s/]+)/[^\s/]+/r\w+\s([^\s/]+)/[^\s/]+/(?:a|j)\w+";
                 MatchCollection matches = Regex.Matches(input, pattern);
                 foreach (Match match in matches)
                 {

@@ -432,7 +432,7 @@ namespace RENRENIA.mining.classification {
             foreach (string term in terms) {
                 double X = (double)decimal.Divide(termFrequency[term] + 1, totalTermOccurrencesInCategory + 2);
 
-                if (newInstance.ContainsKey(term))
+                if (newInstance.ContainsKey(term) && newInstance[term] > 0)
                     X = Math.Log(X, 2);
                 else
                     X = Math.Log((1.0 - X), 2);
@@ -489,7 +489,7 @@ namespace RENRENIA.mining.classification {
 
             double somaP = P.Aggregate(0.0, (a, b) => a + b);
 
-            return somaP;
+            return -somaP; //the class whose complement fits worst is the best one
 
         } //Method: CalculateProbabilityComplement
 

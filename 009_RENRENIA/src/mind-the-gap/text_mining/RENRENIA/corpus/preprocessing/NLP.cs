@@ -879,7 +879,7 @@ namespace RENRENIA.corpus.preprocessing
 
                 if (type != "-" && type.Contains("-"))
                 {
-                    newGroups.Add(values[0] + "\tprocess-" + values[1] + "\t" + values[2]);
+                    newGroups.Add(values[0] + "\tprocess-" + values[1] + "\t" + values[2] + "\t" + values[3]);
                 }
             }
             groups = string.Join(Environment.NewLine, newGroups);
