@@ -113,9 +113,11 @@ namespace ScottPlot
         /// <summary>Draws the plot into a PNG file and returns its path.</summary>
         public string SaveFig(string filePath)
         {
+            // written through a managed stream, which takes the path as the runtime maps it (GDI+ would take it as it is)
             using (Bitmap bmp = Render())
+            using (System.IO.FileStream stream = new System.IO.FileStream(filePath, System.IO.FileMode.Create))
             {
-                bmp.Save(filePath, ImageFormat.Png);
+                bmp.Save(stream, ImageFormat.Png);
             }
             return filePath;
         }

@@ -291,6 +291,23 @@ namespace TexMiLAB.Tests.TexMiLAB
                 Assert.Equal(typeof(texmilab::TexMiLAB.Preprocessing.RegexTester), Click(modify, "btRegexTester"));
                 modify.Close();
 
+                // Text Analytics: the KWIC concordancer of a document, searched in its window
+                texmilab::TexMiLAB.Preprocessing.NLProcess nlp = new texmilab::TexMiLAB.Preprocessing.NLProcess();
+                nlp.Show();
+                Find<TextBox>(nlp, "txtOpenDialog").Text = text;
+                Find<ComboBox>(nlp, "listTask").SelectedItem = "KWIC Concordancer";
+                Find<ComboBox>(nlp, "listOutputAction").SelectedItem = "View data";
+                string found = null;
+                List<Form> concordancer = Opening(() => Find<Button>(nlp, "btProcess").PerformClick(), f =>
+                {
+                    Find<TextBox>(f, "txtQuery").Text = "two";
+                    Press(f, "btSearch");
+                    found = Find<Label>(f, "lbNumItems").Text;
+                });
+                Assert.IsType<texmilab::TexMiLAB.Preprocessing.ViewerConcordance>(Assert.Single(concordancer));
+                Assert.Equal("1 items", found);
+                nlp.Close();
+
                 texmilab::TexMiLAB.DiscourseAnalysis discourse = new texmilab::TexMiLAB.DiscourseAnalysis();
                 discourse.Show();
                 Assert.Equal(typeof(texmilab::TexMiLAB.Transfer.LLMcredentials), Click(discourse, "btCredentials"));
@@ -344,6 +361,65 @@ namespace TexMiLAB.Tests.TexMiLAB
             });
             global::RENRENIA.data.Database.SelectFromDatabase(database, "Select * from \"words\" order by word", out DataTable after);
             Assert.Equal(new[] { "cat 5", "dog 1" }, after.Rows.Cast<DataRow>().Select(r => r["word"] + " " + r["freq"]).ToArray());
+        }
+
+        [Fact]
+        public void DatabaseExplorer_TableMenu_ViewsATableAndRenamesItWithTheNameTyped()
+        {
+            MakeFolders(out string project, out string resources);
+            string database = Path.Combine(project, texmilab::TexMiLAB.ProjectFolder.DatabaseName);
+            DataTable table = new DataTable();
+            table.Columns.Add("word");
+            table.Rows.Add("cat");
+            global::RENRENIA.data.Database.InsertDataTable(table, database, "words", out string inserted);
+            OnUiThread(() =>
+            {
+                texmilab::TexMiLAB.DatabaseExplorer explorer = new texmilab::TexMiLAB.DatabaseExplorer();
+                explorer.Show();
+                ComboBox tables = Find<ComboBox>(explorer, "Explore_listTables");
+                tables.SelectedItem = "words";
+                ToolStripItemCollection menu = tables.ContextMenuStrip.Items;
+
+                List<Form> viewed = Opening(() => menu["toolStrip1ViewTable"].PerformClick());
+                Assert.IsType<texmilab::TexMiLAB.TableExplorer>(Assert.Single(viewed));
+
+                List<Form> boxes = new List<Form>();
+                List<Form> asked = Opening(() => menu["toolStrip1RenameTable"].PerformClick(), f =>
+                {
+                    Find<TextBox>(f, "txtInput").Text = "animals";
+                    boxes = Opening(() => Find<Button>(f, "btAccept").PerformClick());
+                });
+                Assert.IsType<texmilab::TexMiLAB.InputMessage>(Assert.Single(asked));
+                Assert.Equal("INFORMATION", Assert.Single(boxes).Text);
+                Assert.Contains("animals", tables.Items.Cast<string>());
+                explorer.Close();
+            });
+            global::RENRENIA.data.Database.GetTableNames(database, out List<string> names);
+            Assert.Equal(new[] { "animals" }, names.ToArray());
+        }
+
+        [Fact]
+        public void ViewerText_Select_HandsTheExampleToTheClassificationWindow()
+        {
+            MakeFolders(out string project, out string resources);
+            string dataset = Path.Combine(project, "train.csv");
+            File.WriteAllText(dataset, "ID\tf1\tClass\n1\t0.5\ta\n2\t0.7\tb\n");
+            OnUiThread(() =>
+            {
+                texmilab::TexMiLAB.Classification classification = new texmilab::TexMiLAB.Classification();
+                classification.Show();
+                Find<ComboBox>(classification, "listAlgorithms").SelectedItem = "Decision Tree [C4.5]";
+                texmilab::TexMiLAB.ViewerText viewer = new texmilab::TexMiLAB.ViewerText();
+                viewer.showText(dataset, "filename", true, false, "classificationTrain");
+                viewer.Show(classification);
+                Assert.StartsWith("ID\tf1\tClass", Find<TextBox>(viewer, "txtViewer").Text);
+                Press(viewer, "btSelect");
+
+                Assert.Equal(dataset, Find<TextBox>(classification, "txtTrainingDataset").Text);
+                List<Form> opened = Press(classification, "btViewTraining");
+                Assert.IsType<texmilab::TexMiLAB.ViewerText>(Assert.Single(opened));
+                classification.Close();
+            });
         }
 
         [Fact]

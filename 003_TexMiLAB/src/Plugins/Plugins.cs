@@ -107,7 +107,7 @@ namespace TexMiLAB
 				return; // No plugin selected, do nothing
 			}
 
-			var url = "https://plugins.example/download/" + selectedPlugin.Link + "&download=1";
+			var url = RENRENIA.api.ServiceAddress.Resolve("https://plugins.example/download/" + selectedPlugin.Link + "&download=1");
 			var targetFolder = Path.Combine(Program.resourcesPath, selectedPlugin.Folder, selectedPlugin.ID);
 			bool downloadSuccess = false;
 

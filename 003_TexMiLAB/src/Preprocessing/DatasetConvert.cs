@@ -209,7 +209,7 @@ namespace TexMiLAB.Preprocessing
                 {
                     string text = txtResult.Text.Trim();
 
-                    if (lbDocType.Text == "Source file")
+                    if (lbDocType.Text == "Source file" && !text.StartsWith("[As the result"))
                     {
                         if (MetroFramework.MetroMessageBox.Show(this, "\n\nYou try to save the SOURCE file.\nDo you really want to overwrite this file?", "INFORMATION",
                                         MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)

@@ -308,6 +308,9 @@ namespace TexMiLAB
                     btViewTest.Visible = false;
                 else
                     btViewTest.Visible = true;
+
+                if (listAlgorithms.Text == "Convolutional Neural Network")
+                    fillAttributeLists(filename); // the instance IDs of a CNN are those of the test dataset
             }
         }
 
@@ -317,7 +320,7 @@ namespace TexMiLAB
             listClassAttribute.Items.Add("-");
             listInstanceID.Items.Clear();
             listInstanceID.Items.Add("-");
-            if (listAlgorithms.Text != "Convolutional Neural Network")
+            if (listAlgorithms.Text != "Convolutional Neural Network" || filename == txtTestDataset.Text)
             {
                 DataTable dt;
                 Files.ReadDataTable(filename, out dt);

@@ -48,7 +48,7 @@ namespace TexMiLAB
                     {
                         lbWarning.Visible = true;
                         btShow.Visible = false;
-                        throw new ArgumentException("\n\nPython is not installed.\n\nVerify that the Python interpreter specified in the attribute 'python_path' of the file 'TexMiLAB_settings.txt' can be found.");
+                        throw new ArgumentException("\n\nPython is not installed.\n\nVerify that the Python interpreter specified in the attribute 'python_path' of the file 'CSharpScripting_settings.txt' can be found.");
                     }
                 }
 

@@ -90,7 +90,7 @@ namespace TexMiLAB.Transfer
                             btExecute.Visible = false;
 
                             throw new ArgumentException("\n\nPython is not installed." + 
-                                                        "\n\nVerify that the Python interpreter specified in the attribute 'python_path' of the file 'TexMiLAB_settings.txt' can be found.");
+                                                        "\n\nVerify that the Python interpreter specified in the attribute 'python_path' of the file 'CSharpScripting_settings.txt' can be found.");
                         }
                     }
                     if (btCredentials.Visible && panelRAG.Visible)

@@ -481,7 +481,7 @@ namespace TexMiLAB
             if (result.Length > 400000000)
             {
                 save(result, tab);
-                result = "[As data size is too large, a file has been saved in the 'output' subfolder]";
+                result = "[As the result was too large, a file has been saved in the 'output' subfolder]";
             }
             if (tab.StartsWith("dataset"))
             {
