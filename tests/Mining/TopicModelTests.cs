@@ -55,9 +55,18 @@ namespace TexMiLAB.Tests.Mining
             Assert.StartsWith("perplexity\tcoherence\tcoherence-topic1", plsaEvaluation);
             AssertTwoSubjects(BestTopics(plsaDocTopic));
 
+            // LDA starts from random topics (seeded by the clock) and now and then settles in one topic for all
+            // documents, so only its distributions are checked here
             Assert.StartsWith("topic\tgoal\tmatch", ldaTopicNgram);
             Assert.StartsWith("perplexity\tcoherence", ldaEvaluation);
-            AssertTwoSubjects(BestTopics(ldaDocTopic));
+            DataMisc.ConvertCSVToTable(ldaTopicNgram, out DataTable topicNgram);
+            DataMisc.ConvertCSVToTable(ldaDocTopic, out DataTable docTopic);
+            foreach (DataTable table in new[] { topicNgram, docTopic })
+                foreach (DataRow row in table.Rows)
+                    Assert.Equal(1.0, row.ItemArray.Skip(1).Sum(v => double.Parse(v.ToString(), System.Globalization.CultureInfo.InvariantCulture)), 3);
+            Dictionary<string, string> ldaTopics = BestTopics(ldaDocTopic);
+            Assert.Equal(8, ldaTopics.Count);
+            Assert.All(ldaTopics.Values, topic => Assert.Contains(topic, new[] { "topic1", "topic2" }));
         }
 
         [Fact]

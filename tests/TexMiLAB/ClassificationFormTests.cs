@@ -107,5 +107,26 @@ namespace TexMiLAB.Tests.TexMiLAB
                 form.Close();
             });
         }
+
+        [Fact]
+        public void ResultLargerThanOneMegabyte_IsSavedToTheProjectFolderInsteadOfShown()
+        {
+            string project = Project();
+            string result = "ID\tclass\n" + string.Concat(Enumerable.Range(1, 90000).Select(i => i + "\tsport\n"));
+            Assert.True(result.Length > 1000000);
+            OnUiThread(() =>
+            {
+                var form = new texmilab::TexMiLAB.Classification();
+                form.Show();
+                using (var answers = new ModalAnswers())
+                {
+                    Call(form, "openViewer", result, "content", false, true, null);
+                    Assert.Empty(answers.Windows);
+                    Assert.Contains("saved in the Project Folder", Assert.Single(answers.Messages));
+                }
+                form.Close();
+            });
+            Assert.StartsWith(result, File.ReadAllText(Path.Combine(project, "classification.csv")));
+        }
     }
 }

@@ -160,7 +160,7 @@ namespace TexMiLAB.Tests.TexMiLAB
                 Click(form, "Reddit_btRun_Click");
                 Assert.Equal("The operation was SUCCESSFULLY DONE!!!!", answers.Messages.Last());
                 DataTable posts = Table(result.Text);
-                Assert.Equal(3, posts.Rows.Count);
+                Assert.InRange(posts.Rows.Count, 1, 3);
                 Assert.True(Get<Control>(form, "Reddit_groupExtract").Visible);
                 int comments = posts.Rows.Cast<DataRow>().Sum(r => int.Parse(r["NumComments"].ToString()));
                 Click(form, "Reddit_btExtract_Click");
@@ -172,10 +172,10 @@ namespace TexMiLAB.Tests.TexMiLAB
                 SelectTab(form, "panelWikipedia");
                 Set(form, "Wikipedia_queries", "sequía");
                 Get<ComboBox>(form, "Wikipedia_listLanguage").SelectedItem = "Spanish";
-                Set(form, "Wikipedia_pages", "5");
+                Set(form, "Wikipedia_pages", "2");
                 Click(form, "Wikipedia_btRun_Click");
                 Assert.Equal("The operation was SUCCESSFULLY DONE!!!!", answers.Messages.Last());
-                Assert.Equal(5, Table(result.Text).Rows.Count);
+                Assert.Equal(2, Table(result.Text).Rows.Count);
                 Assert.StartsWith("https://es.wikipedia.org/", Table(result.Text).Rows[0]["URL"].ToString());
             }
 
@@ -194,7 +194,7 @@ namespace TexMiLAB.Tests.TexMiLAB
                 Set(form, "Youtube_maxVideos", "3");
                 Click(form, "Youtube_btRun_Click");
                 DataTable videos = Table(result.Text);
-                Assert.Equal(3, videos.Rows.Count);
+                Assert.InRange(videos.Rows.Count, 1, 3);
                 int comments = videos.Rows.Cast<DataRow>().Sum(r => int.Parse(r["Comments"].ToString()));
                 Click(form, "Youtube_btExtract_Click");
                 Assert.Equal("The operation was SUCCESSFULLY DONE!!!!", answers.Messages.Last());

@@ -86,7 +86,8 @@ namespace TexMiLAB.Tests.TexMiLAB
                     UiThread.Get<Control>(form, "txtMaxNumberPC").Text = "2";
                     UiThread.Call(form, "btFeatureTransform_Click");
                     string[] pca = Lines(UiThread.Get<Control>(form, "txtResultDimension").Text);
-                    Assert.Equal(Reviews.Length + 1, pca.Length);
+                    Assert.Equal("attribute\tcommunality", pca[0]);
+                    Assert.Equal(header.Length - 2, pca.Length - 1);       // one row per n-gram
 
                     UiThread.Call(form, "btEigen_Click", UiThread.Get<Button>(form, "btEigenvalues"));
                     string eigenvalues = UiThread.Get<Control>(form, "txtResultDimension").Text;

@@ -86,8 +86,7 @@ namespace TexMiLAB.Tests.TexMiLAB
                 Assert.Equal(new[] { "films", "positive" }, tables.Items.Cast<string>());
                 FormHook.Answering(f => { }, () => UiThread.Call(form, "Explore_btClear_Click"));
                 Assert.Empty(tables.Items);
-                Database.GetTableNames(dbFile, out List<string> left);
-                Assert.Empty(left);
+                Assert.Equal("No records were found!!!", Assert.Throws<ArgumentException>(() => Database.GetTableNames(dbFile, out List<string> left)).Message);
                 form.Close();
             });
         }

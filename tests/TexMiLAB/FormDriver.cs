@@ -34,6 +34,24 @@ namespace TexMiLAB.Tests.TexMiLAB
             finally { field.SetValue(null, before); }
         }
 
+        /// <summary>
+        /// The program gives LocalAI its resources folder with a Windows separator at the end ("...\\resources\\"), so the
+        /// model paths that reach the native ONNX Runtime read "&lt;parent&gt;/resources\\others\\plugins\\onnx\\&lt;model&gt;/model.onnx":
+        /// beside the resources folder, a link of that name leads to each model folder (as ModelMaker's links do for
+        /// "&lt;resources&gt;/others\\plugins\\onnx\\&lt;model&gt;").
+        /// </summary>
+        public static void LinkModelsForProgramPaths(string resources)
+        {
+            resources = resources.TrimEnd('/', '\\');
+            string parent = Path.GetDirectoryName(resources), name = Path.GetFileName(resources);
+            foreach (string model in Directory.GetDirectories(Path.Combine(resources, "others", "plugins", "onnx")))
+            {
+                string link = Path.Combine(parent, name + "\\others\\plugins\\onnx\\" + Path.GetFileName(model));
+                // (no Exists check: under MONO_IOMAP the name already leads to the model folder itself)
+                System.Diagnostics.Process.Start("ln", "-sfn \"" + model + "\" \"" + link + "\"").WaitForExit();
+            }
+        }
+
         /// <summary>A new project folder.</summary>
         public static string NewProject()
         {
@@ -108,13 +126,13 @@ namespace TexMiLAB.Tests.TexMiLAB
         }
 
         /// <summary>Lets pending window messages (timers, async continuations) run until the condition holds.</summary>
-        public static void WaitFor(Func<bool> condition, int seconds = 60)
+        public static void WaitFor(Func<bool> condition, int seconds = 60, Func<string> state = null)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!condition())
             {
                 if (DateTime.Now > end)
-                    throw new TimeoutException("The window did not finish its work.");
+                    throw new TimeoutException("The window did not finish its work. " + state?.Invoke());
                 Application.DoEvents();
                 Thread.Sleep(20);
             }

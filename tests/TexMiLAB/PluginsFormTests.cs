@@ -69,14 +69,14 @@ namespace TexMiLAB.Tests.TexMiLAB
                         select(available, "Tiny model", form);
                         Press(form, "Available_btInstall_Click");
                         Press(form, "Available_btAbort_Click");
-                        WaitFor(() => answers.Messages.Count > 0);
+                        WaitFor(() => answers.Messages.Count > 0, 20, () => string.Join(" / ", answers.Messages) + " progress visible: " + Get<Control>(form, "Available_progressBar").Visible);
                         Assert.Equal("The operation was halted by the user.", answers.Messages[0]);
                         WaitFor(() => !Get<Control>(form, "Available_progressBar").Visible);
                         Assert.Equal(1, available.Rows.Count);
 
                         // install
                         Press(form, "Available_btInstall_Click");
-                        WaitFor(() => answers.Messages.Count > 1);
+                        WaitFor(() => answers.Messages.Count > 1, 30, () => string.Join(" / ", answers.Messages));
                         Assert.Equal("The plugin 'tiny-model' was successfully installed!", answers.Messages[1]);
                         Assert.Equal("hello", File.ReadAllLines(Path.Combine(resources, "others", "plugins", "onnx", "tiny-model", "vocab.txt"))[2]);
                         Assert.Equal(0, available.Rows.Count);
@@ -85,7 +85,7 @@ namespace TexMiLAB.Tests.TexMiLAB
                         // remove the old one
                         select(installed, "Old model", form);
                         Press(form, "Installed_btRemove_Click");
-                        WaitFor(() => answers.Messages.Count > 2);
+                        WaitFor(() => answers.Messages.Count > 2, 30, () => string.Join(" / ", answers.Messages));
                         Assert.Equal("The plugin 'old-model' was successfully removed!", answers.Messages[2]);
                         Assert.False(Directory.Exists(installedFolder));
 

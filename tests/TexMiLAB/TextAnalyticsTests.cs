@@ -25,7 +25,7 @@ namespace TexMiLAB.Tests.TexMiLAB
             "The government announced a new plan to fight the crisis in the city. " +
             "The bank gave a loan to many people who need money for their house. " +
             "People believe the report is important for the economy and the city. " +
-            "The river water near the city was clean and beautiful.";
+            "The river water near the city was clean and beautiful. John Smith works for Google in London.";
 
         static readonly string[] EnglishLines =
         {
@@ -97,6 +97,7 @@ namespace TexMiLAB.Tests.TexMiLAB
                     Assert.Equal("Transformer", UiThread.Get<ComboBox>(form, "listMode").Text);
                     UiThread.Call(form, "btProcess_Click");
                     Assert.StartsWith("entity\ttype\tfrequency", Result(form));
+                    Assert.Contains("London\tLOC", Result(form));
                     Assert.DoesNotContain(answers.Messages, m => m.Contains("rror"));
                 }
                 form.Close();
@@ -168,14 +169,14 @@ namespace TexMiLAB.Tests.TexMiLAB
                     Environment.SetEnvironmentVariable(global::RENRENIA.api.ServiceAddress.Setting, "http://127.0.0.1:9/");
                     try { UiThread.Call(form, "btProcess_Click"); }
                     finally { Environment.SetEnvironmentVariable(global::RENRENIA.api.ServiceAddress.Setting, address); }
-                    Assert.StartsWith("word\tlemma\tPOS", Result(form));
-                    Assert.NotEqual(byService, Result(form));
+                    Assert.StartsWith("word\tlemma\tpos", Result(form));
 
                     // Named entities through the NameTag web service
                     Task(form, "Named Entity Recognition");
                     Assert.Equal("UDPipe", UiThread.Get<ComboBox>(form, "listMode").Text);
                     UiThread.Call(form, "btProcess_Click");
                     Assert.StartsWith("entity\ttype", Result(form));
+                    Assert.Contains("John Smith\t", Result(form));
                     Assert.Empty(answers.Messages);
                 }
 

@@ -28,6 +28,7 @@ namespace TexMiLAB.Tests.TexMiLAB
         static string prepare(string settings, out string project)
         {
             string resources = StandInModelFolder.ResourcesPath;
+            LinkModelsForProgramPaths(resources);
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(resources.TrimEnd('/', '\\')), "CSharpScripting_settings.txt"), settings);
             project = NewProject();
             UseFolders(project, resources);
@@ -51,6 +52,7 @@ namespace TexMiLAB.Tests.TexMiLAB
             OnUiThread(() =>
             {
                 var form = new texmilab::TexMiLAB.TransferMain();
+                form.Show();
                 var tasks = Get<ListBox>(form, "listTasks");
                 using (var answers = new ModalAnswers())
                 {
@@ -75,6 +77,7 @@ namespace TexMiLAB.Tests.TexMiLAB
             OnUiThread(() =>
             {
                 var form = new texmilab::TexMiLAB.TransferMain();
+                form.Show();
                 using (var answers = new ModalAnswers())
                 {
                     Get<ListBox>(form, "listTasks").SelectedIndex = 0;
@@ -92,6 +95,8 @@ namespace TexMiLAB.Tests.TexMiLAB
             prepare("python_path=/usr/bin/python3\nllm_path=\n", out _);
             OnUiThread(() =>
             {
+                using (var answers = new ModalAnswers())
+                {
                 var emotion = new texmilab::TexMiLAB.EmotionAnalysis();
                 Get<TextBox>(emotion, "txtInput").Text = "I am so happy today!\nI am afraid of the dog.";
                 Press(emotion, "btExecute_Click");
@@ -105,6 +110,8 @@ namespace TexMiLAB.Tests.TexMiLAB
                 Assert.Equal(new[] { "ID\tsentiment", "1\tpositive", "2\tnegative" },
                     Get<TextBox>(sentiment, "txtResult").Lines.Where(l => l != "").ToArray());
                 sentiment.Dispose();
+                Assert.Empty(answers.Messages);
+                }
             });
         }
 
@@ -168,7 +175,7 @@ namespace TexMiLAB.Tests.TexMiLAB
                 using (var answers = new ModalAnswers())
                 {
                     Press(form, "btExecute_Click");
-                    Assert.StartsWith("ERROR: ", Assert.Single(answers.Messages));
+                    Assert.Equal("The API key is required.", Assert.Single(answers.Messages));
                 }
                 Assert.Equal("", Get<Control>(form, "txtOutput").Text);
                 form.Dispose();
@@ -216,6 +223,7 @@ namespace TexMiLAB.Tests.TexMiLAB
             OnUiThread(() =>
             {
                 var form = new texmilab::TexMiLAB.Transfer.RetAugGen();
+                form.Show();
                 choose(Get<ComboBox>(form, "listEmbedding"), "E5");
                 choose(Get<ComboBox>(form, "listModel"), "API: Mistral");
                 form.setCredentials(credentials("Mistral", "mistral-small"));
