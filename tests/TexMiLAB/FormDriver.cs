@@ -2,6 +2,7 @@ extern alias texmilab;
 
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -88,7 +89,8 @@ namespace TexMiLAB.Tests.TexMiLAB
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             if (!thread.Join(TimeSpan.FromMinutes(3)))
-                throw new TimeoutException("The window's thread did not finish.");
+                throw new TimeoutException("The window's thread did not finish; open windows: " +
+                    string.Join(" / ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
         }

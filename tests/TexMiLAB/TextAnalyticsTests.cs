@@ -259,14 +259,27 @@ namespace TexMiLAB.Tests.TexMiLAB
     /// <summary>Runs form code on an STA thread, and reaches a form's private controls and handlers.</summary>
     internal static class UiThread
     {
+        public static string Step = "";
+
         public static void Run(Action action)
         {
             Exception error = null;
-            Thread thread = new Thread(() => { try { action(); } catch (Exception e) { error = e; } });
+            Thread thread = new Thread(() =>
+            {
+                // as on the program's UI thread: continuations "on the current synchronization context" come back to it
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                try { action(); } catch (Exception e) { error = e; }
+            });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "the window did not close");
+            Assert.True(thread.Join(TimeSpan.FromMinutes(1)), "the window did not close at " + Step + "; open: " +
+                string.Join(" | ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "' " + Texts(f))));
             if (error != null) { ExceptionDispatchInfo.Capture(error).Throw(); }
+        }
+
+        static string Texts(Control control)
+        {
+            return string.Join(" ", control.Controls.Cast<Control>().Select(c => c.Text + " " + Texts(c)));
         }
 
         public static T Get<T>(object form, string field)
@@ -277,6 +290,7 @@ namespace TexMiLAB.Tests.TexMiLAB
         /// <summary>Calls a handler as its control does (sender: the control named in the handler, when there is one).</summary>
         public static void Call(object form, string handler, object sender = null)
         {
+            Step = form.GetType().Name + "." + handler;
             form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new[] { sender, EventArgs.Empty });
         }
     }
