@@ -62,14 +62,14 @@ namespace TexMiLAB.Tests.TexMiLAB
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (!form.Visible || !form.Modal) { continue; }
-                    if (form is T t) { timer.Stop(); answer(t); timer.Start(); }
-                    else if (form.GetType().Name == "MessageBoxForm")
+                    if (form.GetType().Name == "MessageBoxForm")
                     {
                         string text = (string)form.GetType().GetField("msgbox_text", Private).GetValue(form);
                         messages.Add(text);
-                        if (accept != null && accept(text)) { ((Button)form.AcceptButton).PerformClick(); }
+                        if (accept != null && accept(text)) { form.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick(); }
                         else { form.Close(); }
                     }
+                    else if (form is T t) { timer.Stop(); answer(t); timer.Start(); }
                 }
             };
             timer.Start();

@@ -138,6 +138,26 @@ namespace TexMiLAB.Tests.TexMiLAB
             });
         }
 
+        [Fact]
+        public void DataProcessing_StartListMissing_IsReportedAndNoMatrixShown()
+        {
+            TextAnalyticsTests.Setup(out string project, out string input, string.Join(Environment.NewLine, Reviews.Select(r => r.Split('\t')[1])));
+            UiThread.Run(() =>
+            {
+                DataProcessing form = new DataProcessing();
+                form.Show();
+                using (var answers = new ModalAnswers())
+                {
+                    UiThread.Get<Control>(form, "txtOpenDialogDataset").Text = input;
+                    UiThread.Get<RadioButton>(form, "rbStartList").Checked = true;
+                    UiThread.Call(form, "btProcess_Click");
+                    Assert.Equal("You should have a TXT/CSV file named 'startlist' in the same directory as the input.", answers.Messages.Single().Trim());
+                    Assert.False(UiThread.Get<Control>(form, "panelResultDataset").Visible);
+                }
+                form.Close();
+            });
+        }
+
         static string[] Lines(string text)
         {
             return text.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);

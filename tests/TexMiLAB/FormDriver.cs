@@ -85,7 +85,17 @@ namespace TexMiLAB.Tests.TexMiLAB
         public static void OnUiThread(Action action)
         {
             Exception error = null;
-            Thread thread = new Thread(() => { try { action(); } catch (Exception e) { error = e; } });
+            Thread thread = new Thread(() =>
+            {
+                // The windows' async handlers continue on this thread. Mono's WindowsFormsSynchronizationContext posts
+                // through one static control, made on the first UI thread of the process (under the test runner, an
+                // earlier test's thread that has ended): a control of this thread takes its place.
+                Control invoker = new Control();
+                invoker.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic)?.SetValue(null, invoker);
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                try { action(); } catch (Exception e) { error = e; }
+            });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             if (!thread.Join(TimeSpan.FromMinutes(3)))

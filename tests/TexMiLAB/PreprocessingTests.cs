@@ -177,7 +177,8 @@ namespace TexMiLAB.Tests.TexMiLAB
                 Assert.Equal(2, form.archivos.Count);
 
                 Get<RadioButton>(form, "rbJoin").Checked = true;
-                Set(form, "txtSeparator", "[NEWLINE]");
+                Get<RadioButton>(form, "rbDirectionRight").Checked = true;
+                Set(form, "txtSeparator", "[TAB]");
                 Set(form, "txtTarget", target("join"));
                 Click(form, "btExecute_Click");
 
@@ -192,7 +193,7 @@ namespace TexMiLAB.Tests.TexMiLAB
                 Click(form, "btExecute_Click");
                 Assert.Equal(Enumerable.Repeat("The operation was SUCCESSFULLY DONE!!!!", 3), answers.Messages);
             }
-            Assert.Equal("The first text. It has two sentences.\nThe second text is here. And the end.", Saved(Path.Combine(output, "join", "joined_docs.txt")));
+            Assert.Equal(string.Join("\t", form.archivos.Select(File.ReadAllText)), Saved(Path.Combine(output, "join", "joined_docs.txt")));
             Assert.Equal(new[] { "a_001.txt", "a_002.txt", "b_001.txt", "b_002.txt" }, Directory.GetFiles(Path.Combine(output, "regex")).Select(Path.GetFileName).OrderBy(n => n));
             Assert.Equal("It has two sentences.", Saved(Path.Combine(output, "regex", "a_002.txt")));
             string[] parts = Directory.GetFiles(Path.Combine(output, "length"), "b_*.txt").OrderBy(n => n).ToArray();

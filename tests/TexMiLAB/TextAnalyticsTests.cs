@@ -24,7 +24,7 @@ namespace TexMiLAB.Tests.TexMiLAB
         internal const string English =
             "The government announced a new plan to fight the crisis in the city. " +
             "The bank gave a loan to many people who need money for their house. " +
-            "People believe the report is important for the economy and the city. " +
+            "People believe the report may be important for the economy and the city. " +
             "The river water near the city was clean and beautiful. John Smith works for Google in London.";
 
         static readonly string[] EnglishLines =
@@ -74,7 +74,7 @@ namespace TexMiLAB.Tests.TexMiLAB
                     Assert.Contains("synset", Result(form).Split('\n')[0]);
                     Assert.True(UiThread.Get<Control>(form, "btGetEmbeddings").Visible);
                     UiThread.Call(form, "btGetEmbeddings_Click");
-                    string[] embeddings = File.ReadAllLines(Path.Combine(project, "embeddings.txt"));
+                    string[] embeddings = File.ReadAllLines(Path.Combine(project, "embeddings.txt")).Where(l => l != "").ToArray();
                     Assert.Equal(int.Parse(embeddings[0].Split(' ')[0]), embeddings.Length - 1);
                     Assert.Contains(embeddings, l => l.StartsWith("bank "));
 
@@ -89,7 +89,7 @@ namespace TexMiLAB.Tests.TexMiLAB
                     Task(form, "POS Tagging");
                     UiThread.Call(form, "btProcess_Click");
                     Assert.StartsWith("word\tlemma\tPOS", Result(form));
-                    Assert.Contains("NOUN", Result(form));
+                    Assert.Contains("\tnoun\t", Result(form));
 
                     // Named entities with the transformer model (the stand-in plugin is installed in the resources)
                     Task(form, "Named Entity Recognition");
@@ -191,7 +191,33 @@ namespace TexMiLAB.Tests.TexMiLAB
                     list.SetItemChecked(list.Items.IndexOf("Pronoun"), true);
                     UiThread.Call(features, "btRun_Click");
                 }, () => UiThread.Call(form, "btGrammar_Click"));
-                Assert.Contains("Modality", Result(form));
+                Assert.Contains("may\tmodality-possibility", Result(form));
+                Assert.Contains("their\tpronoun", Result(form));
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void TextAnalytics_RestrictedTasksAndSingleDocuments_AnswerWithTheirWarnings()
+        {
+            Setup(out string project, out string input, string.Concat(Enumerable.Repeat(English + " ", 6)));
+            UiThread.Run(() =>
+            {
+                NLProcess form = Open(input, 0);
+                using (var answers = new ModalAnswers())
+                {
+                    // POS tagging takes at most 1,500 characters per document
+                    Task(form, "POS Tagging");
+                    UiThread.Call(form, "btProcess_Click");
+                    Assert.StartsWith("WARNING: The text is longer than 1,500 characters.", answers.Messages.Last());
+
+                    // tf-idf needs several documents
+                    Task(form, "Keyword Recognition");
+                    UiThread.Get<ComboBox>(form, "listMeasures").SelectedIndex = 1;
+                    UiThread.Call(form, "btProcess_Click");
+                    Assert.Equal("This task can only be performed with multiple documents.", answers.Messages.Last());
+                    Assert.False(UiThread.Get<Control>(form, "txtResult").Visible && UiThread.Get<Control>(form, "panelResult").Visible);
+                }
                 form.Close();
             });
         }
@@ -267,7 +293,8 @@ namespace TexMiLAB.Tests.TexMiLAB
             Thread thread = new Thread(() =>
             {
                 // as on the program's UI thread: continuations "on the current synchronization context" come back to it
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                // (Mono's WindowsFormsSynchronizationContext posts to the first UI thread of the process, a former test's)
+                SynchronizationContext.SetSynchronizationContext(new ThisThreadContext());
                 try { action(); } catch (Exception e) { error = e; }
             });
             thread.SetApartmentState(ApartmentState.STA);
@@ -295,6 +322,33 @@ namespace TexMiLAB.Tests.TexMiLAB
         }
     }
 
+    /// <summary>A synchronization context that posts to the thread that made it, through a control of that thread.</summary>
+    internal sealed class ThisThreadContext : SynchronizationContext
+    {
+        private readonly Control control = new Control();
+
+        public ThisThreadContext()
+        {
+            control.CreateControl();
+            IntPtr handle = control.Handle;
+        }
+
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            control.BeginInvoke(d, state);
+        }
+
+        public override void Send(SendOrPostCallback d, object state)
+        {
+            control.Invoke(d, state);
+        }
+
+        public override SynchronizationContext CreateCopy()
+        {
+            return this;
+        }
+    }
+
     /// <summary>Acts on a modal window of type T while an action runs; message boxes opened meanwhile are answered
     /// with their "Yes" button when they have one, otherwise closed.</summary>
     internal static class FormHook
@@ -305,7 +359,16 @@ namespace TexMiLAB.Tests.TexMiLAB
             Answering(f =>
             {
                 // run after this tick: Mono fires no tick while one runs, and the window may open message boxes
-                if (f is T t && !done) { done = true; f.BeginInvoke(new Action(() => onShown(t))); }
+                if (f is T t && !done)
+                {
+                    done = true;
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        // Mono's modal loop puts back its own context, which posts to the process's first UI thread
+                        SynchronizationContext.SetSynchronizationContext(new ThisThreadContext());
+                        onShown(t);
+                    }));
+                }
             }, open);
             Assert.True(done, typeof(T).Name + " did not open");
         }

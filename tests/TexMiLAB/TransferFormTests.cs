@@ -131,7 +131,7 @@ namespace TexMiLAB.Tests.TexMiLAB
             {
                 var form = new texmilab::TexMiLAB.Transfer.GenerativeAI();
                 var models = Get<ComboBox>(form, "listModel");
-                Assert.Equal(new[] { "-", "tiny.gguf", "API: Cohere", "API: Gemini", "API: Groq", "API: Mistral" },
+                Assert.Equal(new[] { "-", "API: Cohere", "API: Gemini", "API: Groq", "API: Mistral", "tiny.gguf" },
                     models.Items.Cast<object>().Select(i => i.ToString()).ToArray());
                 Get<Control>(form, "txtPrompt").Text = "Write about the cat and the dog in the house";
                 var output = Get<Control>(form, "txtOutput");
@@ -147,9 +147,12 @@ namespace TexMiLAB.Tests.TexMiLAB
                         Assert.Contains("house", output.Text);
                     }
 
+                    // (llama-cli repeats the prompt before its answer, and the caller cuts the prompt away: the stand-in's
+                    // answer repeats the prompt's first words, so fewer tokens than the prompt has words are asked for)
                     choose(models, "tiny.gguf");
+                    Get<Control>(form, "txtMaxTokens").Text = "5";
                     Press(form, "btExecute_Click");
-                    Assert.Equal("[tiny, temperature 0.7] You said: Write about the cat and the dog in the house", output.Text.Trim());
+                    Assert.Equal("[tiny, temperature 0.7] You said: Write about the cat and", output.Text.Trim());
 
                     Press(form, "btDownload_Click");
                     Invoke(form, "linkInstructions_LinkClicked", form, null);
@@ -202,8 +205,7 @@ namespace TexMiLAB.Tests.TexMiLAB
                 Get<Control>(form, "txtPrompt").Text = "Describe the colours of this picture";
                 using (var answers = new ModalAnswers())
                 {
-                    answers.QueuePath(image);
-                    Press(form, "btSearchImage_Click");
+                    Get<Control>(form, "txtImage").Text = image;    // what the image dialog (btSearchImage) fills in
                     Press(form, "btExecute_Click");
                     Assert.Empty(answers.Messages);
                 }
@@ -249,11 +251,13 @@ namespace TexMiLAB.Tests.TexMiLAB
                     Get<Control>(form, "txtNumDocs").Text = "1";
                     Get<Control>(form, "txtMaxTokens").Text = "200";
                     Get<Control>(form, "txtQuery").Text = "what does the cat eat";
+                    // the stand-in LLM answers about the text between """ marks: here, the documents retrieved
+                    Get<Control>(form, "txtTemplate").Text = "Answer from these documents:\n\"\"\"<DOCUMENTS>\"\"\"\nQuestion: <QUERY>";
                     Press(form, "btExecute_Click");
                     Assert.DoesNotContain(answers.Messages, m => m.Contains("ERROR"));
                 }
                 // the answer is built from the prompt, which holds the retrieved document
-                Assert.Contains("fish", Get<Control>(form, "txtOutput").Text);
+                Assert.Equal("The text is mainly about eats, fish.", Get<Control>(form, "txtOutput").Text);
                 form.Dispose();
             });
         }

@@ -774,7 +774,7 @@ namespace RENRENIA.corpus.preprocessing
                     }
                 }
             }));
-            await Task.WhenAll(tasks);
+            await Task.WhenAll(tasks).ConfigureAwait(false);
             tagger.Dispose();
 
             return synsets.ToDictionary(pair => pair.Key, pair => pair.Value.ToList());
