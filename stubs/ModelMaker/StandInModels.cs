@@ -33,6 +33,7 @@ namespace ModelMaker
         public static string Write(string resourcesPath, params string[] models)
         {
             string root = Path.Combine(resourcesPath, "others", "plugins", "onnx");
+            string parent = Path.GetDirectoryName(Path.GetFullPath(resourcesPath).TrimEnd('/')), name = Path.GetFileName(Path.GetFullPath(resourcesPath).TrimEnd('/'));
             foreach (string model in models == null || models.Length == 0 ? ModelNames : models)
             {
                 string folder = Path.Combine(root, model);
@@ -58,6 +59,8 @@ namespace ModelMaker
                     default: throw new ArgumentException("Unknown model: " + model);
                 }
                 windowsPathLink(resourcesPath, "others\\plugins\\onnx\\" + model, "others/plugins/onnx/" + model);
+                // TexMiLAB's resources path ends in "\\" (as the code needs): the same link beside the resources folder.
+                windowsPathLink(parent, name + "\\others\\plugins\\onnx\\" + model, name + "/others/plugins/onnx/" + model);
             }
             windowsPathLink(resourcesPath, "others\\plugins\\onnx\\", "others/plugins/onnx");
             return root;

@@ -216,7 +216,7 @@ namespace TexMiLAB.Tests.TexMiLAB
                     UiThread.Get<ComboBox>(form, "listMeasures").SelectedIndex = 1;
                     UiThread.Call(form, "btProcess_Click");
                     Assert.Equal("This task can only be performed with multiple documents.", answers.Messages.Last());
-                    Assert.False(UiThread.Get<Control>(form, "txtResult").Visible && UiThread.Get<Control>(form, "panelResult").Visible);
+                    Assert.False(UiThread.Get<Control>(form, "panelResult").Visible);
                 }
                 form.Close();
             });
