@@ -66,7 +66,7 @@ namespace TexMiLAB.Tests.TexMiLAB
                     {
                         string text = (string)form.GetType().GetField("msgbox_text", Private).GetValue(form);
                         messages.Add(text);
-                        if (accept != null && accept(text)) { form.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick(); }
+                        if (accept != null && accept(text)) { form.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(); }
                         else { form.Close(); }
                     }
                     else if (form is T t) { timer.Stop(); answer(t); timer.Start(); }

@@ -156,7 +156,7 @@ namespace TexMiLAB.Tests.TexMiLAB
 
                     Press(form, "btDownload_Click");
                     Invoke(form, "linkInstructions_LinkClicked", form, null);
-                    Assert.Empty(answers.Messages.Where(m => m.Contains("ERROR") || m.Contains("error")));
+                    Assert.DoesNotContain(answers.Messages, m => m.Contains("ERROR") || m.Contains("error"));
                     Assert.Contains("Copy the GGUF model into llm_path.", Assert.Single(answers.Windows));
                 }
                 Assert.Equal(output.Text, File.ReadAllText(Path.Combine(project, "result.txt")).Trim());
