@@ -20,6 +20,15 @@ namespace MetroFramework.Forms
             BackColor = Color.White;
         }
 
+        /// <summary>
+        /// A form left to the finalizer is not disposed there: under Mono that would lay out its owner from the finalizer's thread.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                base.Dispose(disposing);
+        }
+
         public MetroFormBorderStyle BorderStyle
         {
             get { return borderStyle; }
