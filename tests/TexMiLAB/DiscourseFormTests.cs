@@ -67,7 +67,6 @@ namespace TexMiLAB.Tests.TexMiLAB
         {
             string resources = StandInModelFolder.ResourcesPath;
             CopyShippedResources(resources);
-            LinkModelsForProgramPaths(resources);
             string project = NewProject();
             UseFolders(project, resources);
             string input = Path.Combine(TestFolder.Create(), "speech.txt");

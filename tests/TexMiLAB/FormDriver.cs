@@ -35,24 +35,6 @@ namespace TexMiLAB.Tests.TexMiLAB
             finally { field.SetValue(null, before); }
         }
 
-        /// <summary>
-        /// The program gives LocalAI its resources folder with a Windows separator at the end ("...\\resources\\"), so the
-        /// model paths that reach the native ONNX Runtime read "&lt;parent&gt;/resources\\others\\plugins\\onnx\\&lt;model&gt;/model.onnx":
-        /// beside the resources folder, a link of that name leads to each model folder (as ModelMaker's links do for
-        /// "&lt;resources&gt;/others\\plugins\\onnx\\&lt;model&gt;").
-        /// </summary>
-        public static void LinkModelsForProgramPaths(string resources)
-        {
-            resources = resources.TrimEnd('/', '\\');
-            string parent = Path.GetDirectoryName(resources), name = Path.GetFileName(resources);
-            foreach (string model in Directory.GetDirectories(Path.Combine(resources, "others", "plugins", "onnx")))
-            {
-                string link = Path.Combine(parent, name + "\\others\\plugins\\onnx\\" + Path.GetFileName(model));
-                // (no Exists check: under MONO_IOMAP the name already leads to the model folder itself)
-                System.Diagnostics.Process.Start("ln", "-sfn \"" + model + "\" \"" + link + "\"").WaitForExit();
-            }
-        }
-
         /// <summary>A new project folder.</summary>
         public static string NewProject()
         {
@@ -90,11 +72,15 @@ namespace TexMiLAB.Tests.TexMiLAB
                 // The windows' async handlers continue on this thread. Mono's WindowsFormsSynchronizationContext posts
                 // through one static control, made on the first UI thread of the process (under the test runner, an
                 // earlier test's thread that has ended): a control of this thread takes its place.
+                // The control before is put back afterwards.
+                FieldInfo invokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+                object before = invokeControl?.GetValue(null);
                 Control invoker = new Control();
                 invoker.CreateControl();
-                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic)?.SetValue(null, invoker);
+                invokeControl?.SetValue(null, invoker);
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 try { action(); } catch (Exception e) { error = e; }
+                finally { invokeControl?.SetValue(null, before); }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -130,11 +116,6 @@ namespace TexMiLAB.Tests.TexMiLAB
         public static T Get<T>(object form, string field)
         {
             return (T)form.GetType().GetField(field, Any).GetValue(form);
-        }
-
-        public static void Set(object form, string field, object value)
-        {
-            form.GetType().GetField(field, Any).SetValue(form, value);
         }
 
         /// <summary>Lets pending window messages (timers, async continuations) run until the condition holds.</summary>

@@ -28,7 +28,6 @@ namespace TexMiLAB.Tests.TexMiLAB
         static string prepare(string settings, out string project)
         {
             string resources = StandInModelFolder.ResourcesPath;
-            LinkModelsForProgramPaths(resources);
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(resources.TrimEnd('/', '\\')), "CSharpScripting_settings.txt"), settings);
             project = NewProject();
             UseFolders(project, resources);

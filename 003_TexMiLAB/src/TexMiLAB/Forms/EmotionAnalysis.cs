@@ -14,26 +14,34 @@ namespace TexMiLAB
     /// <summary>
     /// Emotion Analysis: classifies texts (one per line, typed or loaded from a TXT file) with a local ONNX model of
     /// LocalAI.Emotion (English or Spanish), installed from Plugins Admin; the result can be saved in the project folder.
+    /// Sentiment Analysis is the same window over LocalAI.Sentiment.
     /// </summary>
     public class EmotionAnalysis : MetroForm
     {
-        private MetroLabel lbLanguage;
-        private MetroComboBox listLanguage;
-        private MetroLabel lbModel;
-        private MetroComboBox listModel;
-        private MetroCheckBox chkDetails;
-        private MetroLabel lbInput;
-        private TextBox txtInput;
-        private MetroButton btLoad;
-        private MetroButton btExecute;
-        private TextBox txtResult;
-        private MetroLabel lbNumItems;
-        private MetroButton btSave;
-        private MetroButton btReturn;
-        private OpenFileDialog openFile;
+        protected MetroLabel lbLanguage;
+        protected MetroComboBox listLanguage;
+        protected MetroLabel lbModel;
+        protected MetroComboBox listModel;
+        protected MetroCheckBox chkDetails;
+        protected MetroLabel lbInput;
+        protected TextBox txtInput;
+        protected MetroButton btLoad;
+        protected MetroButton btExecute;
+        protected TextBox txtResult;
+        protected MetroLabel lbNumItems;
+        protected MetroButton btSave;
+        protected MetroButton btReturn;
+        protected OpenFileDialog openFile;
 
-        public EmotionAnalysis()
+        private readonly string task;
+
+        public EmotionAnalysis() : this("Emotion")
         {
+        }
+
+        protected EmotionAnalysis(string task)
+        {
+            this.task = task;
             InitializeComponent();
             listLanguage.Items.Add("English");
             listLanguage.Items.Add("Spanish");
@@ -41,14 +49,14 @@ namespace TexMiLAB
         }
 
         /// <summary>Models of each language (folder names under resources\others\plugins\onnx).</summary>
-        public static string[] Models(string language)
+        protected virtual string[] Models(string language)
         {
             return language == "eng"
                 ? new[] { "distilbert-base-uncased-emotion", "bert-base-uncased-emotion", "albert-base-v2-emotion", "roberta-base-emotion" }
                 : new[] { "robertuito-emotion-analysis" };
         }
 
-        private void listLanguage_SelectedIndexChanged(object sender, EventArgs e)
+        protected void listLanguage_SelectedIndexChanged(object sender, EventArgs e)
         {
             listModel.Items.Clear();
             foreach (string model in Models(listLanguage.Text.Substring(0, 3).ToLower()))
@@ -56,7 +64,7 @@ namespace TexMiLAB
             listModel.SelectedIndex = 0;
         }
 
-        private void btLoad_Click(object sender, EventArgs e)
+        protected void btLoad_Click(object sender, EventArgs e)
         {
             openFile.InitialDirectory = Program.projectFolder;
             if (openFile.ShowDialog(this) == DialogResult.OK)
@@ -66,7 +74,7 @@ namespace TexMiLAB
             }
         }
 
-        private void btExecute_Click(object sender, EventArgs e)
+        protected void btExecute_Click(object sender, EventArgs e)
         {
             try
             {
@@ -94,7 +102,7 @@ namespace TexMiLAB
         }
 
         /// <summary>Loads the model of the language and analyses the texts with it.</summary>
-        public static void Analyse(string[] texts, string model, string language, bool details, string resourcesPath, out string result)
+        protected virtual void Analyse(string[] texts, string model, string language, bool details, string resourcesPath, out string result)
         {
             InferenceSession session = null;
             try
@@ -116,13 +124,13 @@ namespace TexMiLAB
             }
         }
 
-        private void btSave_Click(object sender, EventArgs e)
+        protected void btSave_Click(object sender, EventArgs e)
         {
-            RENRENIA.Editor.Save(txtResult.Text, Program.projectFolder + "emotion.csv");
+            RENRENIA.Editor.Save(txtResult.Text, Program.projectFolder + task.ToLower() + ".csv");
             MetroMessageBox.Show(this, "\n\nThe operation was SUCCESSFULLY DONE!!!!", "INFORMATION", MessageBoxButtons.OK, MessageBoxIcon.Question);
         }
 
-        private void btReturn_Click(object sender, EventArgs e)
+        protected void btReturn_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -222,8 +230,8 @@ namespace TexMiLAB
             Resizable = false;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = "EmotionAnalysis";
-            Text = "Emotion Analysis";
+            Name = task + "Analysis";
+            Text = task + " Analysis";
             ResumeLayout(false);
             PerformLayout();
         }

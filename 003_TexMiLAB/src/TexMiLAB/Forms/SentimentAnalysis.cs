@@ -1,11 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
-using MetroFramework;
-using MetroFramework.Controls;
-using MetroFramework.Forms;
 using Microsoft.ML.OnnxRuntime;
 using Microsoft.ML.Tokenizers;
 
@@ -15,86 +8,22 @@ namespace TexMiLAB
     /// Sentiment Analysis: classifies texts (one per line, typed or loaded from a TXT file) with a local ONNX model of
     /// LocalAI.Sentiment (English or Spanish), installed from Plugins Admin; the result can be saved in the project folder.
     /// </summary>
-    public class SentimentAnalysis : MetroForm
+    public class SentimentAnalysis : EmotionAnalysis
     {
-        private MetroLabel lbLanguage;
-        private MetroComboBox listLanguage;
-        private MetroLabel lbModel;
-        private MetroComboBox listModel;
-        private MetroCheckBox chkDetails;
-        private MetroLabel lbInput;
-        private TextBox txtInput;
-        private MetroButton btLoad;
-        private MetroButton btExecute;
-        private TextBox txtResult;
-        private MetroLabel lbNumItems;
-        private MetroButton btSave;
-        private MetroButton btReturn;
-        private OpenFileDialog openFile;
-
-        public SentimentAnalysis()
+        public SentimentAnalysis() : base("Sentiment")
         {
-            InitializeComponent();
-            listLanguage.Items.Add("English");
-            listLanguage.Items.Add("Spanish");
-            listLanguage.SelectedIndex = 0;
         }
 
         /// <summary>Models of each language (folder names under resources\others\plugins\onnx).</summary>
-        public static string[] Models(string language)
+        protected override string[] Models(string language)
         {
             return language == "eng"
                 ? new[] { "twitter-roberta-base-sentiment-latest" }
                 : new[] { "robertuito-sentiment-analysis" };
         }
 
-        private void listLanguage_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            listModel.Items.Clear();
-            foreach (string model in Models(listLanguage.Text.Substring(0, 3).ToLower()))
-                listModel.Items.Add(model);
-            listModel.SelectedIndex = 0;
-        }
-
-        private void btLoad_Click(object sender, EventArgs e)
-        {
-            openFile.InitialDirectory = Program.projectFolder;
-            if (openFile.ShowDialog(this) == DialogResult.OK)
-            {
-                RENRENIA.data.Files.ReadLines(openFile.FileName, out List<string> lines);
-                txtInput.Text = string.Join(Environment.NewLine, lines);
-            }
-        }
-
-        private void btExecute_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                string[] texts = txtInput.Lines.Select(t => t.Trim()).Where(t => t != "").ToArray();
-                if (texts.Length == 0)
-                    throw new ArgumentException("Please, write or load the texts to analyse (one per line).");
-
-                Cursor.Current = Cursors.WaitCursor;
-                Analyse(texts, listModel.Text, listLanguage.Text.Substring(0, 3).ToLower(), chkDetails.Checked, Program.resourcesPath, out string result);
-                txtResult.Text = result.Replace("\r\n", "\n").Replace("\n", Environment.NewLine);
-                lbNumItems.Text = texts.Length + " texts";
-                btSave.Visible = true;
-                Cursor.Current = Cursors.Default;
-            }
-            catch (ArgumentException ex)
-            {
-                Cursor.Current = Cursors.Default;
-                MetroMessageBox.Show(this, "\n\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            catch (Exception)
-            {
-                Cursor.Current = Cursors.Default;
-                MetroMessageBox.Show(this, "\n\nSorry, the operation was NOT successfully done.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
-
         /// <summary>Loads the model of the language and analyses the texts with it.</summary>
-        public static void Analyse(string[] texts, string model, string language, bool details, string resourcesPath, out string result)
+        protected override void Analyse(string[] texts, string model, string language, bool details, string resourcesPath, out string result)
         {
             InferenceSession session = null;
             try
@@ -114,118 +43,6 @@ namespace TexMiLAB
             {
                 session?.Dispose();
             }
-        }
-
-        private void btSave_Click(object sender, EventArgs e)
-        {
-            RENRENIA.Editor.Save(txtResult.Text, Program.projectFolder + "sentiment.csv");
-            MetroMessageBox.Show(this, "\n\nThe operation was SUCCESSFULLY DONE!!!!", "INFORMATION", MessageBoxButtons.OK, MessageBoxIcon.Question);
-        }
-
-        private void btReturn_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
-        private void InitializeComponent()
-        {
-            lbLanguage = new MetroLabel();
-            listLanguage = new MetroComboBox();
-            lbModel = new MetroLabel();
-            listModel = new MetroComboBox();
-            chkDetails = new MetroCheckBox();
-            lbInput = new MetroLabel();
-            txtInput = new TextBox();
-            btLoad = new MetroButton();
-            btExecute = new MetroButton();
-            txtResult = new TextBox();
-            lbNumItems = new MetroLabel();
-            btSave = new MetroButton();
-            btReturn = new MetroButton();
-            openFile = new OpenFileDialog();
-            SuspendLayout();
-
-            lbLanguage.AutoSize = true;
-            lbLanguage.Location = new Point(23, 68);
-            lbLanguage.Text = "Language";
-            listLanguage.Location = new Point(110, 63);
-            listLanguage.Size = new Size(150, 29);
-            listLanguage.Name = "listLanguage";
-            listLanguage.SelectedIndexChanged += new EventHandler(listLanguage_SelectedIndexChanged);
-
-            lbModel.AutoSize = true;
-            lbModel.Location = new Point(280, 68);
-            lbModel.Text = "Model";
-            listModel.Location = new Point(340, 63);
-            listModel.Size = new Size(280, 29);
-            listModel.Name = "listModel";
-
-            chkDetails.AutoSize = true;
-            chkDetails.Location = new Point(640, 70);
-            chkDetails.Text = "Details";
-            chkDetails.Name = "chkDetails";
-
-            lbInput.AutoSize = true;
-            lbInput.Location = new Point(23, 105);
-            lbInput.Text = "Texts (one per line)";
-            txtInput.Location = new Point(23, 128);
-            txtInput.Size = new Size(747, 150);
-            txtInput.Multiline = true;
-            txtInput.ScrollBars = ScrollBars.Both;
-            txtInput.WordWrap = false;
-            txtInput.Name = "txtInput";
-
-            btLoad.Location = new Point(23, 288);
-            btLoad.Size = new Size(120, 30);
-            btLoad.Text = "Load TXT file...";
-            btLoad.Name = "btLoad";
-            btLoad.Click += new EventHandler(btLoad_Click);
-
-            btExecute.Location = new Point(650, 288);
-            btExecute.Size = new Size(120, 30);
-            btExecute.Text = "Analyse";
-            btExecute.Name = "btExecute";
-            btExecute.Click += new EventHandler(btExecute_Click);
-
-            txtResult.Location = new Point(23, 330);
-            txtResult.Size = new Size(747, 200);
-            txtResult.Multiline = true;
-            txtResult.ReadOnly = true;
-            txtResult.BackColor = Color.White;
-            txtResult.ScrollBars = ScrollBars.Both;
-            txtResult.WordWrap = false;
-            txtResult.Name = "txtResult";
-
-            lbNumItems.AutoSize = true;
-            lbNumItems.Location = new Point(23, 545);
-            lbNumItems.Name = "lbNumItems";
-
-            btSave.Location = new Point(560, 540);
-            btSave.Size = new Size(100, 30);
-            btSave.Text = "Save";
-            btSave.Visible = false;
-            btSave.Name = "btSave";
-            btSave.Click += new EventHandler(btSave_Click);
-
-            btReturn.Location = new Point(670, 540);
-            btReturn.Size = new Size(100, 30);
-            btReturn.Text = "Close";
-            btReturn.Name = "btReturn";
-            btReturn.Click += new EventHandler(btReturn_Click);
-
-            openFile.Filter = "TXT files (*.txt)|*.txt";
-            openFile.Title = "Open Texts";
-
-            ClientSize = new Size(795, 585);
-            Controls.AddRange(new Control[] { lbLanguage, listLanguage, lbModel, listModel, chkDetails, lbInput, txtInput, btLoad, btExecute, txtResult, lbNumItems, btSave, btReturn });
-            BorderStyle = MetroFramework.Forms.MetroFormBorderStyle.FixedSingle;
-            Resizable = false;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            Name = "SentimentAnalysis";
-            Text = "Sentiment Analysis";
-            ResumeLayout(false);
-            PerformLayout();
         }
     }
 }
