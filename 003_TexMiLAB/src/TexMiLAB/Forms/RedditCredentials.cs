@@ -1,9 +1,7 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using MetroFramework;
 using MetroFramework.Controls;
-using MetroFramework.Forms;
 
 namespace TexMiLAB.Compilation
 {
@@ -11,7 +9,7 @@ namespace TexMiLAB.Compilation
     /// Takes the Reddit account and the script app (ID and secret), asks Reddit for an access token
     /// (API.RedditGetAccessToken) and hands everything to the API query window (LoadCredentialsReddit).
     /// </summary>
-    public class RedditCredentials : MetroForm
+    public class RedditCredentials : CredentialsForm
     {
         private MetroTextBox txtUsername;
         private MetroTextBox txtPassword;
@@ -19,12 +17,15 @@ namespace TexMiLAB.Compilation
         private MetroTextBox txtAppID;
         private MetroTextBox txtAppSecret;
 
-        private MetroButton btAccept;
-        private MetroButton btCancel;
-
         public RedditCredentials()
         {
-            InitializeComponent();
+            MetroTextBox[] boxes = layOut("RedditCredentials", "Reddit Credentials", ("Username", "Username", false), ("Password", "Password", true),
+                ("User agent", "UserAgent", false), ("App ID", "AppID", false), ("App secret", "AppSecret", true));
+            txtUsername = boxes[0];
+            txtPassword = boxes[1];
+            txtUserAgent = boxes[2];
+            txtAppID = boxes[3];
+            txtAppSecret = boxes[4];
             if (APIquery.credentialsReddit != null)
             {
                 txtUsername.Text = APIquery.credentialsReddit.Username ?? "";
@@ -35,7 +36,7 @@ namespace TexMiLAB.Compilation
             }
         }
 
-        private void btAccept_Click(object sender, EventArgs e)
+        protected override void btAccept_Click(object sender, EventArgs e)
         {
             try
             {
@@ -53,65 +54,6 @@ namespace TexMiLAB.Compilation
                 string message = ex is AggregateException && ex.InnerException != null ? ex.InnerException.Message : ex.Message;
                 MetroMessageBox.Show(this, "\n\nThe access token could not be obtained: " + message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-        }
-
-        private void btCancel_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
-        private MetroTextBox addField(string label, string name, int row, bool secret)
-        {
-            MetroLabel lb = new MetroLabel();
-            lb.AutoSize = true;
-            lb.Location = new Point(23, 73 + row * 40);
-            lb.Text = label;
-            lb.Name = "lb" + name;
-            MetroTextBox txt = new MetroTextBox();
-            txt.Location = new Point(180, 70 + row * 40);
-            txt.Size = new Size(340, 26);
-            txt.Name = "txt" + name;
-            if (secret) { txt.PasswordChar = '*'; }
-            Controls.Add(lb);
-            Controls.Add(txt);
-            return txt;
-        }
-
-        private void InitializeComponent()
-        {
-            SuspendLayout();
-            txtUsername = addField("Username", "Username", 0, false);
-            txtPassword = addField("Password", "Password", 1, true);
-            txtUserAgent = addField("User agent", "UserAgent", 2, false);
-            txtAppID = addField("App ID", "AppID", 3, false);
-            txtAppSecret = addField("App secret", "AppSecret", 4, true);
-
-            btAccept = new MetroButton();
-            btAccept.Location = new Point(310, 280);
-            btAccept.Size = new Size(100, 30);
-            btAccept.Text = "Accept";
-            btAccept.Name = "btAccept";
-            btAccept.Click += new EventHandler(btAccept_Click);
-
-            btCancel = new MetroButton();
-            btCancel.Location = new Point(420, 280);
-            btCancel.Size = new Size(100, 30);
-            btCancel.Text = "Cancel";
-            btCancel.Name = "btCancel";
-            btCancel.Click += new EventHandler(btCancel_Click);
-
-            Controls.Add(btAccept);
-            Controls.Add(btCancel);
-            ClientSize = new Size(545, 325);
-            BorderStyle = MetroFramework.Forms.MetroFormBorderStyle.FixedSingle;
-            Resizable = false;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            Name = "RedditCredentials";
-            Text = "Reddit Credentials";
-            AcceptButton = btAccept;
-            ResumeLayout(false);
-            PerformLayout();
         }
     }
 }
