@@ -182,7 +182,7 @@ namespace TexMiLAB
                     knowledgeBaseToolStripMenuItem.Enabled = true;
 
                     // view button
-                    if (type.EndsWith("-single"))
+                    if (type == "multiple")
                     {
                         btView.Visible = true;
                     } else

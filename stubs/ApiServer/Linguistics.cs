@@ -1,6 +1,8 @@
 // Stand-in for the language services (LINDAT UDPipe /process, LINDAT NameTag /recognize, TextRazor): a small rule tagger for
 // English and Spanish (closed-class word lists, suffixes and capitals) gives tokens, lemmas, UPOS/XPOS tags, named entities and
-// word senses for the text received, in the services' own formats (CoNLL-U, vertical entities, TextRazor JSON).
+// word senses for the text received, in the services' own formats (CoNLL-U, vertical entities, TextRazor JSON). In English, the
+// forms of be, have and do and the modals get their own lemmas and tags, an -ed form or an irregular participle after a form of
+// be or have is a participle (VBN), and an -s form right after a subject pronoun or a singular noun is a verb (VBZ).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,10 +25,38 @@ namespace ApiServer
             { "ADP", new[] { "IN", "of", "in", "on", "at", "to", "from", "by", "for", "with", "about", "into", "over", "under", "between", "through", "after", "before", "during" } },
             { "CCONJ", new[] { "CC", "and", "or", "but", "nor" } },
             { "SCONJ", new[] { "IN", "because", "although", "if", "while", "since", "whether" } },
-            { "AUX", new[] { "VBZ", "is", "are", "was", "were", "be", "been", "being", "am", "has", "have", "had", "will", "would", "can", "could", "should", "may", "might", "must", "do", "does", "did" } },
+            { "AUX", new[] { "MD", "will", "would", "can", "could", "should", "may", "might", "must", "shall" } },
             { "ADV", new[] { "RB", "not", "very", "also", "too", "often", "always", "never", "here", "there", "now", "then", "again", "already" } },
             { "ADJ", new[] { "JJ", "good", "bad", "new", "old", "big", "small", "great", "high", "low", "important", "different", "large", "long", "young" } },
         };
+
+        /// <summary>The forms of be, have and do: lemma and tag.</summary>
+        private static readonly Dictionary<string, string[]> englishAuxiliaries = table("be:be:VB is:be:VBZ are:be:VBP am:be:VBP was:be:VBD " +
+            "were:be:VBD been:be:VBN being:be:VBG have:have:VBP has:have:VBZ had:have:VBD having:have:VBG do:do:VBP does:do:VBZ did:do:VBD done:do:VBN");
+
+        /// <summary>Irregular verbs: participles (VBN), past forms that are participles too (VBD, VBN after be or have), other past forms (VBD).</summary>
+        private static readonly Dictionary<string, string[]> englishIrregular = table("taken:take:VBN given:give:VBN seen:see:VBN known:know:VBN " +
+            "shown:show:VBN written:write:VBN driven:drive:VBN broken:break:VBN spoken:speak:VBN chosen:choose:VBN stolen:steal:VBN " +
+            "forgotten:forget:VBN begun:begin:VBN drawn:draw:VBN eaten:eat:VBN fallen:fall:VBN grown:grow:VBN thrown:throw:VBN " +
+            "hidden:hide:VBN gone:go:VBN born:bear:VBN made:make:VBD said:say:VBD built:build:VBD held:hold:VBD found:find:VBD " +
+            "sold:sell:VBD told:tell:VBD paid:pay:VBD brought:bring:VBD bought:buy:VBD thought:think:VBD left:leave:VBD sent:send:VBD " +
+            "spent:spend:VBD kept:keep:VBD led:lead:VBD won:win:VBD lost:lose:VBD heard:hear:VBD met:meet:VBD felt:feel:VBD " +
+            "caught:catch:VBD taught:teach:VBD fought:fight:VBD used:use:VBD got:get:VBD took:take:VBD gave:give:VBD saw:see:VBD " +
+            "knew:know:VBD wrote:write:VBD broke:break:VBD spoke:speak:VBD chose:choose:VBD began:begin:VBD fell:fall:VBD " +
+            "grew:grow:VBD went:go:VBD came:come:VBD became:become:VBD ran:run:VBD");
+
+        /// <summary>Endings of -ed forms and what stands in their place in the lemma, the longest ending first.</summary>
+        private static readonly string[][] edEndings = ("ained:ain oined:oin eared:ear oided:oid aimed:aim ooked:ook ssed:ss lled:ll pped:p " +
+            "tted:t nned:n mmed:m rred:r gged:g bbed:b ated:ate uted:ute oted:ote ided:ide uded:ude ired:ire ured:ure ared:are ored:ore " +
+            "ined:ine iked:ike aked:ake oked:oke amed:ame omed:ome umed:ume bled:ble tled:tle dled:dle pled:ple gled:gle cled:cle " +
+            "ied:y ced:ce ved:ve zed:ze ued:ue sed:se ged:ge ed:").Split(' ').Select(e => e.Split(':')).ToArray();
+
+        private static readonly string[] subjectPronouns = { "he", "she", "it", "who", "which" };
+
+        private static Dictionary<string, string[]> table(string entries)
+        {
+            return entries.Split(' ').Select(e => e.Split(':')).ToDictionary(e => e[0], e => new[] { e[1], e[2] });
+        }
 
         private static readonly Dictionary<string, string[]> spanish = new Dictionary<string, string[]>
         {
@@ -59,11 +89,14 @@ namespace ApiServer
 
                 if (!char.IsLetterOrDigit(form[0])) { word.UPos = "PUNCT"; word.XPos = es ? (form == "," ? "fc" : "fp") : (form == "," ? "," : "."); }
                 else if (form.All(c => char.IsDigit(c) || c == '.' || c == ',')) { word.UPos = "NUM"; word.XPos = es ? "z" : "CD"; }
+                else if (!es && englishAuxiliaries.TryGetValue(lower, out string[] aux)) { word.UPos = "AUX"; word.Lemma = aux[0]; word.XPos = aux[1]; }
+                else if (!es && englishIrregular.TryGetValue(lower, out string[] irregular)) { word.UPos = "VERB"; word.Lemma = irregular[0]; word.XPos = irregular[1]; }
                 else if (closed.Key != null) { word.UPos = closed.Key; word.XPos = closed.Value[0]; }
                 else if (char.IsUpper(form[0]) && sentence.Count > 0) { word.UPos = "PROPN"; word.XPos = es ? "np00000" : "NNP"; word.Lemma = form; }
                 else if (es) tagSpanish(word, lower);
                 else tagEnglish(word, lower);
 
+                if (!es && sentence.Count > 0) inContext(word, sentence);
                 sentence.Add(word);
                 if (form == "." || form == "!" || form == "?") { sentences.Add(sentence); sentence = new List<Word>(); }
             }
@@ -71,11 +104,30 @@ namespace ApiServer
             return sentences;
         }
 
+        /// <summary>An English word after the words before it: a past form after be or have (adverbs between) is a participle; an
+        /// -s form right after a subject pronoun or a singular noun is a verb.</summary>
+        private static void inContext(Word word, List<Word> before)
+        {
+            Word auxiliary = before.AsEnumerable().Reverse().SkipWhile(w => w.XPos == "RB").FirstOrDefault();
+            Word previous = before[before.Count - 1];
+            if (word.XPos == "VBD" && word.UPos == "VERB" && auxiliary != null && (auxiliary.Lemma == "be" || auxiliary.Lemma == "have") && auxiliary.UPos == "AUX")
+                word.XPos = "VBN";
+            else if (word.XPos == "NNS" && (subjectPronouns.Contains(previous.Form.ToLowerInvariant()) || previous.XPos == "NN" || previous.XPos == "NNP"))
+            {
+                word.UPos = "VERB";
+                word.XPos = "VBZ";
+            }
+        }
+
         private static void tagEnglish(Word w, string lower)
         {
             if (lower.EndsWith("ly") && lower.Length > 4) { w.UPos = "ADV"; w.XPos = "RB"; }
             else if (lower.EndsWith("ing") && lower.Length > 5) { w.UPos = "VERB"; w.XPos = "VBG"; w.Lemma = lower.Substring(0, lower.Length - 3); }
-            else if (lower.EndsWith("ed") && lower.Length > 4) { w.UPos = "VERB"; w.XPos = "VBD"; w.Lemma = lower.Substring(0, lower.Length - 2); }
+            else if (lower.EndsWith("ed") && lower.Length > 4)
+            {
+                string[] ending = edEndings.First(e => lower.EndsWith(e[0]) && lower.Length > e[0].Length + 1);
+                w.UPos = "VERB"; w.XPos = "VBD"; w.Lemma = lower.Substring(0, lower.Length - ending[0].Length) + ending[1];
+            }
             else if (new[] { "ous", "ful", "ive", "al", "ic", "able", "less" }.Any(s => lower.EndsWith(s)) && lower.Length > 4) { w.UPos = "ADJ"; w.XPos = "JJ"; }
             else if (lower.EndsWith("s") && !lower.EndsWith("ss") && lower.Length > 3) { w.UPos = "NOUN"; w.XPos = "NNS"; w.Lemma = lower.EndsWith("ies") ? lower.Substring(0, lower.Length - 3) + "y" : lower.Substring(0, lower.Length - 1); }
             else { w.UPos = "NOUN"; w.XPos = "NN"; }

@@ -1,7 +1,9 @@
 // Stand-in for the LLM providers (Cohere /v2/chat, Gemini :generateContent, Groq and Mistral chat completions, Mistral image input):
-// the reply is built from the prompt. When the prompt shows the form of the answer (an XML element or a JSON object), the reply
-// has that form, its placeholders filled with key words and sentences of the prompt's material (the text between """ marks,
-// or else the prompt itself); otherwise the reply sums the material up. The reply is cut to the maximum number of tokens asked.
+// the reply is built from the prompt. A prompt with a CONTEXT section and a QUESTION (retrieval augmented generation) is answered
+// with the context's sentences that share most words with the question, or "I don't know." when none does. When the prompt
+// shows the form of the answer (an XML element or a JSON object), the reply has that form, its placeholders filled with key
+// words and sentences of the prompt's material (the text between """ or *** marks, or else the prompt itself); otherwise the
+// reply sums the material up. The reply is cut to the maximum number of tokens asked.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -78,6 +80,10 @@ namespace ApiServer
         /// <summary>The reply to a prompt (see the top of this file).</summary>
         public static string Reply(string prompt)
         {
+            Match rag = Regex.Match(prompt, @"^[ \t]*CONTEXT:(?<context>[\s\S]*?)^[ \t]*QUESTION:(?<question>.*)$", RegexOptions.Multiline | RegexOptions.IgnoreCase);
+            if (rag.Success)
+                return AnswerFrom(rag.Groups["context"].Value, rag.Groups["question"].Value);
+
             Match xml = Regex.Match(prompt, @"<(?<name>[A-Z]\w*)>[\s\S]*?</\k<name>>");
             Match json = Regex.Match(prompt, @"\{[\s\S]*\}");
 
@@ -111,10 +117,26 @@ namespace ApiServer
             return filler.Summary();
         }
 
-        /// <summary>The text the prompt is about: what stands between """ marks, or else the prompt without the form of the answer.</summary>
+        /// <summary>The answer to a question from a context: the context's sentences that share most content words with the question.</summary>
+        private static string AnswerFrom(string context, string question)
+        {
+            var asked = contentWords(question);
+            var scored = Text.Sentences(context)
+                .Select(sentence => new { sentence, score = contentWords(sentence).Count(w => asked.Any(a => a == w || Math.Min(a.Length, w.Length) >= 3 && (a.StartsWith(w) || w.StartsWith(a)))) })
+                .Where(x => x.score > 0).ToList();
+            if (scored.Count == 0) return "I don't know.";
+            return string.Join(" ", scored.Where(x => x.score == scored.Max(y => y.score)).Select(x => x.sentence));
+        }
+
+        private static List<string> contentWords(string text)
+        {
+            return Text.Tokens(text).Where(t => t.Length >= 3 && t.All(char.IsLetter) && !Text.IsStopWord(t)).Select(t => t.ToLowerInvariant()).Distinct().ToList();
+        }
+
+        /// <summary>The text the prompt is about: what stands between """ (or ***) marks, or else the prompt without the form of the answer.</summary>
         public static string Material(string prompt, string template)
         {
-            var quoted = Regex.Matches(prompt, "\"\"\"([\\s\\S]*?)\"\"\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+            var quoted = Regex.Matches(prompt, "\"\"\"(?<m>[\\s\\S]*?)\"\"\"|\\*\\*\\*(?<m>[\\s\\S]*?)\\*\\*\\*").Cast<Match>().Select(m => m.Groups["m"].Value).ToList();
             if (quoted.Count > 0) return string.Join("\n", quoted);
             return template == null ? prompt : prompt.Replace(template, " ");
         }

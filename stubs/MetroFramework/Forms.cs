@@ -29,6 +29,16 @@ namespace MetroFramework.Forms
                 base.Dispose(disposing);
         }
 
+        /// <summary>
+        /// A window left to the finalizer removes itself from its owner there: under Mono that would lay out this form from the
+        /// finalizer's thread, so the layout is left to the form's own thread.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            if (!InvokeRequired)
+                base.OnLayout(levent);
+        }
+
         public MetroFormBorderStyle BorderStyle
         {
             get { return borderStyle; }

@@ -6,6 +6,8 @@
 //   ~suffix  lemmaSuffix  UPOS  XPOS  FEATS    a rule for unknown words ending in suffix (longest suffix wins);
 //                                         the lemma is the form minus the suffix plus lemmaSuffix ('-' = nothing)
 // Unknown words without a rule: digits NUM, capitalised words PROPN, other words NOUN; punctuation PUNCT.
+// In context: a verb tagged VBD after a form of be or have (lemma be or have, adverbs between) is a participle (VBN); a word
+// tagged NNS right after a subject pronoun or a singular noun is a verb (VERB VBZ, Number=Sing|Person=3|Tense=Pres).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -124,14 +126,37 @@ namespace Ufal.UDPipe
         {
             conllu.Append("# sent_id = ").Append(sentenceId).Append('\n');
             conllu.Append("# text = ").Append(string.Join(" ", tokens)).Append('\n');
+            var analyses = new List<string[]>();
             for (int i = 0; i < tokens.Count; i++)
             {
-                string[] analysis = model.Tag(tokens[i]);
+                string[] analysis = (string[])model.Tag(tokens[i]).Clone();
+                if (i > 0) inContext(analysis, tokens[i - 1], analyses);
+                analyses.Add(analysis);
                 conllu.Append(i + 1).Append('\t').Append(tokens[i]).Append('\t').Append(analysis[0]).Append('\t')
                       .Append(analysis[1]).Append('\t').Append(analysis[2]).Append('\t').Append(analysis[3])
                       .Append("\t_\t_\t_\t_\n");
             }
             conllu.Append('\n');
+        }
+
+        private static readonly string[] subjectPronouns = { "he", "she", "it", "who", "which" };
+
+        /// <summary>Retags a word after the words before it (see the top of this file).</summary>
+        private static void inContext(string[] analysis, string previousForm, List<string[]> before)
+        {
+            string[] auxiliary = before.AsEnumerable().Reverse().SkipWhile(a => a[2] == "RB").FirstOrDefault();
+            string[] previous = before[before.Count - 1];
+            if (analysis[1] == "VERB" && analysis[2] == "VBD" && auxiliary != null && (auxiliary[0] == "be" || auxiliary[0] == "have"))
+            {
+                analysis[2] = "VBN";
+                analysis[3] = "Tense=Past|VerbForm=Part";
+            }
+            else if (analysis[2] == "NNS" && (subjectPronouns.Contains(previousForm.ToLowerInvariant()) || previous[2] == "NN" || previous[2] == "NNP"))
+            {
+                analysis[1] = "VERB";
+                analysis[2] = "VBZ";
+                analysis[3] = "Number=Sing|Person=3|Tense=Pres";
+            }
         }
 
         public void Dispose()

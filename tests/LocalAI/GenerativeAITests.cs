@@ -43,16 +43,18 @@ namespace TexMiLAB.Tests.LocalAI
         {
             string resourcesPath = makeProject(out string llmPath);
             File.WriteAllBytes(Path.Combine(llmPath, "tiny.gguf"), new byte[] { (byte)'G', (byte)'G', (byte)'U', (byte)'F', 3, 0, 0, 0 });
-            var parameters = new GenerativeAI.LLM.Parameters(6, 0.7, 40, 0.9, 1.1);
+            var parameters = new GenerativeAI.LLM.Parameters(200, 0.7, 40, 0.9, 1.1);
 
             GenerativeAI.GenerateText("Tell me about\nthe cat and the dog, please", parameters, "tiny.gguf", true, resourcesPath,
                 out string result);
+            GenerativeAI.GenerateText("What do farmers grow", parameters, "tiny.gguf", false, resourcesPath, out string other);
 
             string[] lines = result.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-            Assert.Equal("[tiny, temperature 0.7] You said: Tell me about the cat and", lines[0]);
+            Assert.StartsWith("[tiny, temperature 0.7] Here is what I can say about cat and dog.", lines[0]);
             Assert.StartsWith("Elapsed: 00:00:", lines[lines.Length - 1]);
             Assert.DoesNotContain("build", result);
             Assert.DoesNotContain("Exiting", result);
+            Assert.StartsWith("[tiny, temperature 0.7] Here is what I can say about farmers and grow.", other);
         }
 
         [Fact]

@@ -50,6 +50,11 @@ namespace TexMiLAB.Tests.NLP
             Assert.Equal("2", words.Rows[0]["frequency"].ToString());
             Assert.Equal(new[] { "children", "saw", "river", "played" }, words.Rows.Cast<DataRow>().Select(r => r["word"].ToString()).ToArray());
             Assert.Equal("play", words.Rows[3]["lemma"].ToString());
+
+            // verbs by their context: a participle after be or have, an -s verb after a subject
+            Nlp.TagUPOS(new[] { "The plan was abandoned. She runs." }, true, tagger, out List<string> detailed);
+            Assert.Equal("The/the/det plan/plan/noun|number=sing was/be/aux|tense=past abandoned/abandon/verb|tense=past|verbform=part ././punct " +
+                "She/she/pron|prontype=prs runs/run/verb|number=sing|person=3|tense=pres ././punct", detailed[0]);
         }
     }
 }

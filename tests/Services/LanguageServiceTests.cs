@@ -23,6 +23,11 @@ namespace TexMiLAB.Tests.Services
             Assert.Equal("noun", farmers["UPos"].ToString());
             Assert.Equal("nns", farmers["XPos"].ToString());
             Assert.Equal("adv", table.Rows.Cast<DataRow>().Single(r => r["Token"].ToString() == "quickly")["UPos"].ToString());
+
+            // verbs by their context: a participle after be or have, an -s verb after a subject, the auxiliaries' own lemmas and tags
+            UDPipe.TagUPOS(new[] { "He eats fish. The plan was announced by the ministry, and the unions have worried." }, "eng", true, out var docs);
+            Assert.Equal("He/he/prp eats/eat/vbz fish/fish/nn ././. The/the/dt plan/plan/nn was/be/vbd announced/announce/vbn by/by/in " +
+                "the/the/dt ministry/ministry/nn ,/,/, and/and/cc the/the/dt unions/union/nns have/have/vbp worried/worry/vbn ././.", docs[0]);
         }
 
         [Fact]

@@ -76,17 +76,15 @@ namespace TexMiLAB.Tests.TexMiLAB
             StandIn.Start();
 
             string analysis = Path.Combine(project, "discourse_analysis");
-            // (Voice is left out: the stand-in UDPipe tags no past participle, "was/was/vbz written/written/nn", so the
-            // form finds no passive and says "The dataset has no linguistic marker.")
             string[] features = { "Emotion", "Evaluative lexis", "Intensifier", "Lexical repetition", "Nominalisation", "Numeral",
-                                  "Modality", "Negation", "Pronoun", "Tense", "Type of process" };
+                                  "Modality", "Negation", "Pronoun", "Tense", "Type of process", "Voice" };
             OnUiThread(() =>
             {
                 var form = new texmilab::TexMiLAB.DiscourseAnalysis();
                 form.Show();
                 Application.DoEvents();
                 var tree = Get<TreeView>(form, "tree");
-                Assert.Equal(features.Concat(new[] { "Voice" }).OrderBy(f => f), tree.Nodes[2].Nodes.Cast<TreeNode>().SelectMany(b => b.Nodes.Cast<TreeNode>()).Select(n => n.Text).OrderBy(f => f));
+                Assert.Equal(features.OrderBy(f => f), tree.Nodes[2].Nodes.Cast<TreeNode>().SelectMany(b => b.Nodes.Cast<TreeNode>()).Select(n => n.Text).OrderBy(f => f));
 
                 using (var answers = new ModalAnswers())
                 {
@@ -114,6 +112,12 @@ namespace TexMiLAB.Tests.TexMiLAB
                     foreach (string report in new[] { "background", "thematic" }.Concat(features.Select(f => f.ToLower().Replace(" ", "_"))))
                         Assert.True(File.Exists(Path.Combine(analysis, "reports", report + ".txt")), report);
                     Assert.Contains("Report of the Linguistic Analysis: MODALITY", File.ReadAllText(Path.Combine(analysis, "reports", "modality.txt")));
+                    string voice = File.ReadAllText(Path.Combine(analysis, "quantitative", "voice.csv"));
+                    foreach (string passive in new[] { "be ignored\tpassive", "be taken\tpassive", "be written\tpassive" })
+                        Assert.Contains(passive, voice);
+                    string tense = File.ReadAllText(Path.Combine(analysis, "quantitative", "tense.csv"));
+                    Assert.Contains("have approve\tpast\t1\t", tense);
+                    Assert.DoesNotContain("approv\t", tense);
                     Assert.Equal(2 + features.Length, answers.Messages.Count(m => m.Contains("The task was SUCCESSFULLY DONE")));
 
                     Get<Control>(form, "groupOutput").Text = "Output: Modality";
@@ -139,7 +143,8 @@ namespace TexMiLAB.Tests.TexMiLAB
 
                     analyse(form, tree, "Background Analysis");
                     analyse(form, tree, "Pronoun");
-                    Assert.True(File.Exists(Path.Combine(analysis, "reports", "RAG", "background.txt")));
+                    Assert.Contains("The historical context of public health.", File.ReadAllText(Path.Combine(analysis, "reports", "RAG", "background.txt")));
+                    Assert.DoesNotContain("The historical context of public health.", File.ReadAllText(Path.Combine(analysis, "reports", "background.txt")));
                     Assert.True(File.Exists(Path.Combine(analysis, "reports", "RAG", "1", "pronoun.txt")));
                     Assert.DoesNotContain(answers.Messages, m => m.Contains("ERROR") || m.Contains("error"));
                 }

@@ -76,6 +76,7 @@ namespace TexMiLAB.Tests.TexMiLAB
                     UiThread.Call(form, "btGetEmbeddings_Click");
                     string[] embeddings = File.ReadAllLines(Path.Combine(project, "embeddings.txt")).Where(l => l != "").ToArray();
                     Assert.Equal(int.Parse(embeddings[0].Split(' ')[0]), embeddings.Length - 1);
+                    Assert.All(embeddings.Skip(1), l => Assert.Equal(embeddings[0].Split(' ')[1], (l.Split(' ').Length - 1).ToString()));
                     Assert.Contains(embeddings, l => l.StartsWith("bank "));
 
                     // Lemmatization (view) and the save of the result panel

@@ -146,12 +146,10 @@ namespace TexMiLAB.Tests.TexMiLAB
                         Assert.Contains("house", output.Text);
                     }
 
-                    // (llama-cli repeats the prompt before its answer, and the caller cuts the prompt away: the stand-in's
-                    // answer repeats the prompt's first words, so fewer tokens than the prompt has words are asked for)
+                    // the local model at the window's own 200 tokens
                     choose(models, "tiny.gguf");
-                    Get<Control>(form, "txtMaxTokens").Text = "5";
                     Press(form, "btExecute_Click");
-                    Assert.Equal("[tiny, temperature 0.7] You said: Write about the cat and", output.Text.Trim());
+                    Assert.StartsWith("[tiny, temperature 0.7] Here is what I can say about cat, dog and house.", output.Text.Trim());
 
                     Press(form, "btDownload_Click");
                     Invoke(form, "linkInstructions_LinkClicked", form, null);
@@ -218,7 +216,7 @@ namespace TexMiLAB.Tests.TexMiLAB
         {
             prepare("python_path=/usr/bin/python3\nllm_path=\n", out string project);
             string documents = Path.Combine(project, "documents.txt");
-            File.WriteAllLines(documents, new[] { "the dog drinks water", "the cat eats fish", "the house is big", "my friend lives in Madrid" });
+            File.WriteAllLines(documents, new[] { "The dog drinks water.", "The cat eats fish.", "The house is big.", "My friend lives in Madrid." });
 
             StandIn.Start();
             OnUiThread(() =>
@@ -247,16 +245,17 @@ namespace TexMiLAB.Tests.TexMiLAB
                     Assert.Contains("The vector store has been loaded.", answers.Messages.Last());
                     Assert.True(Get<Control>(form, "btExecute").Visible);
 
-                    Get<Control>(form, "txtNumDocs").Text = "1";
+                    // the window's own template: the stand-in LLM answers the QUESTION from the CONTEXT, the documents retrieved
+                    Get<Control>(form, "txtNumDocs").Text = "2";
                     Get<Control>(form, "txtMaxTokens").Text = "200";
                     Get<Control>(form, "txtQuery").Text = "what does the cat eat";
-                    // the stand-in LLM answers about the text between """ marks: here, the documents retrieved
-                    Get<Control>(form, "txtTemplate").Text = "Answer from these documents:\n\"\"\"<DOCUMENTS>\"\"\"\nQuestion: <QUERY>";
                     Press(form, "btExecute_Click");
+                    Assert.Equal("The cat eats fish.", Get<Control>(form, "txtOutput").Text);
+                    Get<Control>(form, "txtQuery").Text = "where does my friend live";
+                    Press(form, "btExecute_Click");
+                    Assert.Equal("My friend lives in Madrid.", Get<Control>(form, "txtOutput").Text);
                     Assert.DoesNotContain(answers.Messages, m => m.Contains("ERROR"));
                 }
-                // the answer is built from the prompt, which holds the retrieved document
-                Assert.Equal("The text is mainly about eats, fish.", Get<Control>(form, "txtOutput").Text);
                 form.Dispose();
             });
         }
