@@ -153,6 +153,32 @@ namespace TexMiLAB.Tests.TexMiLAB
         }
 
         [Fact]
+        public void View_ShowsAfterAFolderOfDocumentsIsUploaded_AsWhenTheProjectIsLoaded()
+        {
+            string resources = Path.Combine(TestFolder.Create(), "resources");
+            CopyShippedResources(resources);
+            string project = NewProject();
+            UseFolders(project, resources);
+            File.WriteAllText(Path.Combine(project, "a.txt"), "We must protect our workers.");
+            File.WriteAllText(Path.Combine(project, "b.txt"), "The reform is not fair.");
+            OnUiThread(() =>
+            {
+                var form = new texmilab::TexMiLAB.DiscourseAnalysis();
+                form.Show();
+                using (var answers = new ModalAnswers())
+                {
+                    Get<Control>(form, "txtDescription").Text = "Unions and the reform";
+                    Get<Control>(form, "txtDomain").Text = "public health";
+                    Get<ComboBox>(form, "listType").SelectedIndex = 1;
+                    Press(form, "btSearch_Click");    // the folder dialog starts in the project folder, which is accepted
+                    Assert.Contains("We must protect our workers.", File.ReadAllText(Path.Combine(project, "discourse_analysis", "Text.txt")));
+                    Assert.True(Get<Control>(form, "btView").Visible);
+                }
+                form.Dispose();
+            });
+        }
+
+        [Fact]
         public void ThematicAnalysis_NeedsTheBackgroundAnalysisFirst()
         {
             string resources = Path.Combine(TestFolder.Create(), "resources");
