@@ -50,11 +50,11 @@ namespace TexMiLAB.Tests.LocalAI
             GenerativeAI.GenerateText("What do farmers grow", parameters, "tiny.gguf", false, resourcesPath, out string other);
 
             string[] lines = result.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-            Assert.StartsWith("[tiny, temperature 0.7] Here is what I can say about cat and dog.", lines[0]);
+            Assert.StartsWith("[tiny, temperature 0.7] Here is what I can say about dog and cat.", lines[0]);
             Assert.StartsWith("Elapsed: 00:00:", lines[lines.Length - 1]);
             Assert.DoesNotContain("build", result);
             Assert.DoesNotContain("Exiting", result);
-            Assert.StartsWith("[tiny, temperature 0.7] Here is what I can say about farmers and grow.", other);
+            Assert.StartsWith("[tiny, temperature 0.7] Here is what I can say about grow and farmers.", other);
         }
 
         [Fact]

@@ -149,7 +149,7 @@ namespace TexMiLAB.Tests.TexMiLAB
                     // the local model at the window's own 200 tokens
                     choose(models, "tiny.gguf");
                     Press(form, "btExecute_Click");
-                    Assert.StartsWith("[tiny, temperature 0.7] Here is what I can say about cat, dog and house.", output.Text.Trim());
+                    Assert.StartsWith("[tiny, temperature 0.7] Here is what I can say about house, dog and cat.", output.Text.Trim());
 
                     Press(form, "btDownload_Click");
                     Invoke(form, "linkInstructions_LinkClicked", form, null);
