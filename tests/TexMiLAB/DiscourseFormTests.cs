@@ -152,15 +152,14 @@ namespace TexMiLAB.Tests.TexMiLAB
             });
         }
 
-        [Fact]
-        public void View_ShowsAfterAFolderOfDocumentsIsUploaded_AsWhenTheProjectIsLoaded()
+        /// <summary>Discourse Analysis on a new project with the shipped resources, its description and domain filled in.</summary>
+        static void onNewProject(Action<string> prepare, Action<texmilab::TexMiLAB.DiscourseAnalysis, ModalAnswers> action)
         {
             string resources = Path.Combine(TestFolder.Create(), "resources");
             CopyShippedResources(resources);
             string project = NewProject();
             UseFolders(project, resources);
-            File.WriteAllText(Path.Combine(project, "a.txt"), "We must protect our workers.");
-            File.WriteAllText(Path.Combine(project, "b.txt"), "The reform is not fair.");
+            prepare(project);
             OnUiThread(() =>
             {
                 var form = new texmilab::TexMiLAB.DiscourseAnalysis();
@@ -169,44 +168,46 @@ namespace TexMiLAB.Tests.TexMiLAB
                 {
                     Get<Control>(form, "txtDescription").Text = "Unions and the reform";
                     Get<Control>(form, "txtDomain").Text = "public health";
-                    Get<ComboBox>(form, "listType").SelectedIndex = 1;
-                    Press(form, "btSearch_Click");    // the folder dialog starts in the project folder, which is accepted
-                    Assert.Contains("We must protect our workers.", File.ReadAllText(Path.Combine(project, "discourse_analysis", "Text.txt")));
-                    Assert.True(Get<Control>(form, "btView").Visible);
+                    action(form, answers);
                 }
                 form.Dispose();
             });
         }
 
         [Fact]
+        public void View_ShowsAfterAFolderOfDocumentsIsUploaded_AsWhenTheProjectIsLoaded()
+        {
+            string text = null;
+            onNewProject(project =>
+            {
+                File.WriteAllText(Path.Combine(project, "a.txt"), "We must protect our workers.");
+                File.WriteAllText(Path.Combine(project, "b.txt"), "The reform is not fair.");
+                text = Path.Combine(project, "discourse_analysis", "Text.txt");
+            }, (form, answers) =>
+            {
+                Get<ComboBox>(form, "listType").SelectedIndex = 1;
+                Press(form, "btSearch_Click");    // the folder dialog starts in the project folder, which is accepted
+                Assert.Contains("We must protect our workers.", File.ReadAllText(text));
+                Assert.True(Get<Control>(form, "btView").Visible);
+            });
+        }
+
+        [Fact]
         public void ThematicAnalysis_NeedsTheBackgroundAnalysisFirst()
         {
-            string resources = Path.Combine(TestFolder.Create(), "resources");
-            CopyShippedResources(resources);
-            string project = NewProject();
-            UseFolders(project, resources);
             string input = Path.Combine(TestFolder.Create(), "speech.txt");
-            File.WriteAllText(input, Discourse);
-            OnUiThread(() =>
+            onNewProject(project => File.WriteAllText(input, Discourse), (form, answers) =>
             {
-                var form = new texmilab::TexMiLAB.DiscourseAnalysis();
-                form.Show();
-                using (var answers = new ModalAnswers())
-                {
-                    Get<Control>(form, "txtDescription").Text = "Unions and the reform";
-                    Get<Control>(form, "txtDomain").Text = "public health";
-                    answers.QueuePath(input);
-                    Press(form, "btSearch_Click");
-                    form.setCredentials(new Credentials("Mistral") { Model = "mistral-small", ApiKey = "key" });
-                    Get<RadioButton>(form, "rbOpenAlex").Checked = true;
-                    form.setCredentials(new Credentials("OpenAlex") { Model = "OpenAlex", ApiKey = "me@example.org" });
+                answers.QueuePath(input);
+                Press(form, "btSearch_Click");
+                form.setCredentials(new Credentials("Mistral") { Model = "mistral-small", ApiKey = "key" });
+                Get<RadioButton>(form, "rbOpenAlex").Checked = true;
+                form.setCredentials(new Credentials("OpenAlex") { Model = "OpenAlex", ApiKey = "me@example.org" });
 
-                    var tree = Get<TreeView>(form, "tree");
-                    tree.SelectedNode = Find(tree.Nodes, "Thematic Analysis");
-                    var error = Assert.Throws<ArgumentException>(() => Press(form, "btAnalyse_Click"));
-                    Assert.Equal("The Background Analysis should already have been performed.", error.Message);
-                }
-                form.Dispose();
+                var tree = Get<TreeView>(form, "tree");
+                tree.SelectedNode = Find(tree.Nodes, "Thematic Analysis");
+                var error = Assert.Throws<ArgumentException>(() => Press(form, "btAnalyse_Click"));
+                Assert.Equal("The Background Analysis should already have been performed.", error.Message);
             });
         }
     }
