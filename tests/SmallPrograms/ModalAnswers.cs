@@ -37,6 +37,13 @@ namespace TexMiLAB.Tests.SmallPrograms
 
         private void Answer(object sender, EventArgs e)
         {
+            // Mono never fires again a timer whose Tick threw: what goes wrong here is reported as a message instead
+            try { answer(); }
+            catch (Exception ex) { Messages.Add(GetType().Name + ": " + ex.Message); }
+        }
+
+        private void answer()
+        {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!form.Visible || !form.Modal)
