@@ -103,7 +103,7 @@ namespace VideoAnnotator
                     }
                     else
                     {
-                        cellValue = item?.ToString() ?? string.Empty;
+                        cellValue = (item?.ToString() ?? string.Empty).Replace('\t', ' ').Replace('\r', ' ').Replace('\n', ' ');
                     }
 
                     sb.Append(cellValue);
