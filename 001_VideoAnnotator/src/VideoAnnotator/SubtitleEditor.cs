@@ -146,8 +146,12 @@ namespace VideoAnnotator
                         if (!string.IsNullOrEmpty(wordValue))
                         {
                             changedCaptions[(captionID, position)] = wordValue;
-                            position++;
                         }
+                        else
+                        {
+                            changedCaptions[(captionID, position)] = string.Empty;
+                        }
+                        position++;
                     }
                 }
 
@@ -165,7 +169,7 @@ namespace VideoAnnotator
                     int position = 1; // row counter WITHIN that caption ID
 
                     // Now enumerate each row in this caption's group
-                    foreach (var dataRow in group)
+                    foreach (var dataRow in group.OrderBy(r => Convert.ToInt32(r["wordID"])))
                     {
                         // Tuple format for the dictionary updated by the user
                         var newCaption = changedCaptions[(captionID, position)];
