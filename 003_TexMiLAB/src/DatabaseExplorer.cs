@@ -464,13 +464,17 @@ namespace TexMiLAB
             {
                 Cursor.Current = Cursors.WaitCursor;
 
+                string tempname = tablename + "_update";
+
+                RENRENIA.data.Database.InsertDataTable(table, Program.projectDatabase, tempname, out string error_insert);
+
                 RENRENIA.data.Database.ExecuteNonQuery(Program.projectDatabase, "DROP TABLE " + quoteName(tablename), out string error_didDrop);
 
                 if (error_didDrop == "OK")
                 {
-                    RENRENIA.data.Database.InsertDataTable(table, Program.projectDatabase, tablename, out string error_insert);
+                    RENRENIA.data.Database.ExecuteNonQuery(Program.projectDatabase, "ALTER TABLE " + quoteName(tempname) + " RENAME TO " + quoteName(tablename), out string error_rename);
 
-                    if (error_insert == "OK")
+                    if (error_rename == "OK")
                         { MetroMessageBox.Show(this, "\n\nThe operation was SUCCESSFULLY DONE!!!!", "INFORMATION", MessageBoxButtons.OK, MessageBoxIcon.Question); }
                 }
                 

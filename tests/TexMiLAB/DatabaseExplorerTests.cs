@@ -91,6 +91,36 @@ namespace TexMiLAB.Tests.TexMiLAB
             });
         }
 
+        [Fact]
+        public void DatasetExploration_AnUpdateThatCannotBeWrittenKeepsTheTable()
+        {
+            TextAnalyticsTests.Setup(out string project, out string input, "");
+            string dbFile = Directory.GetFiles(project).Single();
+            string dataset = Path.Combine(TestFolder.Create(), "scores.csv");
+            File.WriteAllLines(dataset, new[] { "word\tscore", "good\t2", "bad\t3" });
+
+            UiThread.Run(() =>
+            {
+                DatabaseExplorer form = new DatabaseExplorer();
+                form.Show();
+                using (var answers = new ModalAnswers())
+                {
+                    answers.QueuePath(dataset);
+                    UiThread.Call(form, "Explore_btLoad_Click");
+                }
+
+                // a negative first score is not written back (its column is taken for text): the table stays as it was
+                FormHook.WhenShown<texmilab::TexMiLAB.TableExplorer>(viewer =>
+                {
+                    ((DataTable)UiThread.Get<DataGridView>(viewer, "gridTable").DataSource).Rows[0]["score"] = -2;
+                    UiThread.Call(viewer, "btUpdate_Click");
+                    viewer.Close();
+                }, () => UiThread.Call(form, "toolStrip1ViewTable_Click"));
+                Assert.Equal(new[] { "2", "3" }, Select(dbFile, "SELECT score FROM scores").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+                form.Close();
+            });
+        }
+
         static DataTable Select(string db, string sql)
         {
             Database.SelectFromDatabase(db, sql, out DataTable dt);
