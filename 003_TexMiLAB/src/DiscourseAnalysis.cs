@@ -418,6 +418,8 @@ namespace TexMiLAB
 
         private void btAnalyse_Click(object sender, EventArgs e)
         {
+            try
+            {
             if (txtOpenDialog.Text.Length == 0)
             {
                 throw new ArgumentException("The Discourse has to be uploaded.");
@@ -580,6 +582,17 @@ namespace TexMiLAB
             groupOutput.Visible = true;
 
             MetroMessageBox.Show(this, "\n\nThe task was SUCCESSFULLY DONE!!!!", "INFORMATION", MessageBoxButtons.OK, MessageBoxIcon.Question);
+            }
+            catch (ArgumentException ex)
+            {
+                Cursor.Current = Cursors.Default;
+                MetroMessageBox.Show(this, "\n\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            catch (Exception)
+            {
+                Cursor.Current = Cursors.Default;
+                MetroMessageBox.Show(this, "\n\nThere was an error.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         private void btViewReport_Click(object sender, EventArgs e)
         {
@@ -1712,6 +1725,10 @@ Then, choose the option 'multiple files: single discourse'.";
             if (continuar == "yes [only report]")
             {
                 Files.ReadText(filePath, out background_context);
+                if (lbKnowledgeBase.Visible && examplesForRAG > 0)
+                {
+                    file = @"RAG\" + file;
+                }
                 if (File.Exists(filePath1))
                 {
                     Files.ReadText(filePath1, out response_query);

@@ -206,8 +206,8 @@ namespace TexMiLAB.Tests.TexMiLAB
 
                 var tree = Get<TreeView>(form, "tree");
                 tree.SelectedNode = Find(tree.Nodes, "Thematic Analysis");
-                var error = Assert.Throws<ArgumentException>(() => Press(form, "btAnalyse_Click"));
-                Assert.Equal("The Background Analysis should already have been performed.", error.Message);
+                Press(form, "btAnalyse_Click");
+                Assert.Equal("The Background Analysis should already have been performed.", answers.Messages.Last());
             });
         }
     }
