@@ -218,6 +218,7 @@ namespace TexMiLAB
                     RENRENIA.data.Files.ReadEmbeddingModel(openFile.FileName, out this.words, out this.data);
 
                     Explore_txtFile.Text = openFile.FileName;
+                    Transform_TxtFile1.Text = "";
 
                     Cursor.Current = Cursors.Default;
                 }
@@ -249,6 +250,7 @@ namespace TexMiLAB
                     RENRENIA.data.Files.ReadEmbeddingModel(openFile.FileName, out this.words, out this.data);
 
                     Explore_txtFile.Text = openFile.FileName;
+                    Transform_TxtFile1.Text = "";
 
                     Cursor.Current = Cursors.Default;
                 }
@@ -674,6 +676,7 @@ namespace TexMiLAB
                     RENRENIA.data.Files.ReadEmbeddingModel(openFile.FileName, out this.words, out this.data);
 
                     Transform_TxtFile1.Text = openFile.FileName;
+                    Explore_txtFile.Text = "";
 
                     Cursor.Current = Cursors.Default;
                 }
@@ -705,6 +708,7 @@ namespace TexMiLAB
                     RENRENIA.data.Files.ReadEmbeddingModel(openFile.FileName, out this.words, out this.data);
 
                     Transform_TxtFile1.Text = openFile.FileName;
+                    Explore_txtFile.Text = "";
 
                     Cursor.Current = Cursors.Default;
                 }
