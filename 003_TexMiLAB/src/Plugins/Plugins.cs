@@ -88,6 +88,19 @@ namespace TexMiLAB
 			Close();
 		}
 
+		// Window closing by any means: halt running operations and persist state
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			if (_cts != null && !_cts.IsCancellationRequested)
+			{
+				_cts.Cancel();
+			}
+
+			SavePlugins();
+
+			base.OnFormClosing(e);
+		}
+
 		// Prevent tab switching if an operation is active
 		private void tabPanel_Selecting(object sender, TabControlCancelEventArgs e)
 		{
@@ -512,7 +525,7 @@ namespace TexMiLAB
 
 							string entryDestinationPath = Path.GetFullPath(Path.Combine(destinationFullPath, entry.FullName));
 
-							if (!entryDestinationPath.StartsWith(destinationFullPath, StringComparison.OrdinalIgnoreCase))
+							if (!entryDestinationPath.StartsWith(destinationFullPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
 							{
 								throw new ArgumentException("Zip entry attempts to extract outside destination directory.");
 							}
