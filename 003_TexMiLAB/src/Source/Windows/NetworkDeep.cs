@@ -188,7 +188,8 @@ namespace TexMiLAB
             FileInfo fileinfo = new FileInfo(file);
             if (fileinfo.Length > 1000000)
             {
-                showFilename(file); return;
+                if (buttonname != btViewTraining.Name) { showFilename(file); }
+                return;
             }
 
             ViewerText formViewerText = new ViewerText();
