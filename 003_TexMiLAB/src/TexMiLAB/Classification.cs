@@ -298,7 +298,10 @@ namespace TexMiLAB
                 else
                     btViewTraining.Visible = true;
                 
-                fillAttributeLists(filename);
+                if (listAlgorithms.Text == "Convolutional Neural Network" && File.Exists(txtTestDataset.Text))
+                    fillAttributeLists(txtTestDataset.Text); // the instance IDs of a CNN are those of the test dataset
+                else
+                    fillAttributeLists(filename);
             }
             else
             {
