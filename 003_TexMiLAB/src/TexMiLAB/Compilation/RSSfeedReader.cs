@@ -30,6 +30,7 @@ namespace TexMiLAB.Compilation
         private MetroLabel metroLabel3;
         private MetroTextBox txtDateTo;
         private MetroCheckBox chkArchived;
+        private string fullResult = "";
 
         public RSSfeedReader()
         {
@@ -88,6 +89,7 @@ namespace TexMiLAB.Compilation
         // show results in the panel
         private void showResult(string result)
         {
+            fullResult = result;
             int numLines = result.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries).Length;
             if (numLines > 10000)
             {
@@ -123,7 +125,7 @@ namespace TexMiLAB.Compilation
         {
             try
             {
-                string text = txtResult.Text.Trim();
+                string text = fullResult.Trim();
                 if (text.Length > 0)
                 {
                     Cursor.Current = Cursors.WaitCursor;
