@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using RENRENIA.neuralnet;
 
@@ -69,7 +70,7 @@ namespace TexMiLAB
                     throw new ArgumentException("The Number of Neurons is wrong.");
                 }
 
-                if (!double.TryParse(txtDropOut.Text.Trim(), out double dropout))
+                if (!double.TryParse(txtDropOut.Text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out double dropout))
                 {
                     throw new ArgumentException("The Dropout is wrong.");
                 }
@@ -80,7 +81,7 @@ namespace TexMiLAB
                 }
 
                 string optimizerMethodString = listOptimizer.Text;
-                if (!double.TryParse(txtLearningRate.Text.Trim(), out double learningRate))
+                if (!double.TryParse(txtLearningRate.Text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out double learningRate))
                 {
                     throw new ArgumentException("The Learning Rate is wrong.");
                 }
@@ -95,7 +96,7 @@ namespace TexMiLAB
                     throw new ArgumentException("The Batch Size is wrong.");
                 }
 
-                if (!double.TryParse(txtMomentum.Text.Trim(), out double momentum))
+                if (!double.TryParse(txtMomentum.Text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out double momentum))
                 {
                     throw new ArgumentException("The Momentum is wrong.");
                 }
