@@ -230,5 +230,33 @@ namespace TexMiLAB.Tests.TexMiLAB
             Assert.Equal("Un café en la mañana.", Saved(Path.Combine(output, "encode", "a.txt")));
             form.Close();
         }
+
+        [Fact]
+        public void TextModify_KeepsFilesOfTheSameNameInSubfoldersApart()
+        {
+            NewProject(out string resources);
+            string sources = TestFolder.Create();
+            Directory.CreateDirectory(Path.Combine(sources, "more"));
+            File.WriteAllText(Path.Combine(sources, "a.txt"), "The first text.");
+            File.WriteAllText(Path.Combine(sources, "more", "a.txt"), "The second text.");
+            string output = TestFolder.Create();
+
+            var form = new texmilab::TexMiLAB.Preprocessing.TextModify();
+            form.Show();
+            using (ModalAnswers answers = new ModalAnswers())
+            {
+                Get<RadioButton>(form, "rbMultiple").Checked = true;
+                Set(form, "txtSource", sources);
+                Click(form, "btSearchSource_Click");
+                Get<RadioButton>(form, "rbReplace").Checked = true;
+                Set(form, "txtRegex", @"\btext\b WITH document");
+                Set(form, "txtTarget", output);
+                Click(form, "btExecute_Click");
+                Assert.Equal("The operation was SUCCESSFULLY DONE!!!!", answers.Messages.Single());
+            }
+            Assert.Equal("The first document.", Saved(Path.Combine(output, "a.txt")));
+            Assert.Equal("The second document.", Saved(Path.Combine(output, "more", "a.txt")));
+            form.Close();
+        }
     }
 }

@@ -233,7 +233,7 @@ namespace TexMiLAB.Preprocessing
                             {
                                 string corpus = corpuses[i];
                                 string typeorig = Path.GetExtension(names[i]);
-                                string orig_adj = names[i].Replace(typeorig, "");
+                                string orig_adj = (archivos[i].StartsWith(path) ? archivos[i].Substring(path.Length).TrimStart('\\') : names[i]).Replace(typeorig, "");
                                 string[] splitCorpuses = null;
 
                                 if (regexSeparator.Length > 0)
@@ -244,6 +244,7 @@ namespace TexMiLAB.Preprocessing
                                 {
                                     RENRENIA.corpus.preprocessing.TextModification.SplitTXT(corpus, maxLength, Program.resourcesPath, out splitCorpuses);
                                 }
+                                Directory.CreateDirectory(Path.GetDirectoryName(this.txtTarget.Text + @"\" + orig_adj));
                                 for (int j = 0; j < splitCorpuses.Length; j++)
                                 {
                                     string doc = splitCorpuses[j];
@@ -275,11 +276,12 @@ namespace TexMiLAB.Preprocessing
                             for (int i = 0; i < corpuses.Count; i++)
                             {
                                 string corpus = corpuses[i];
-                                string name = names[i];
+                                string name = archivos[i].StartsWith(path) ? archivos[i].Substring(path.Length).TrimStart('\\') : names[i];
                                 for (int j = 0; j < regex.Count; j++)
                                 {
                                     RENRENIA.corpus.preprocessing.TextModification.ReplaceTXT(corpus, regex[j], "regex", literal[j], out corpus);
                                 }
+                                Directory.CreateDirectory(Path.GetDirectoryName(this.txtTarget.Text + @"\" + name));
                                 RENRENIA.Editor.Save(corpus, this.txtTarget.Text + @"\" + name);
                             }
 
@@ -289,8 +291,9 @@ namespace TexMiLAB.Preprocessing
                             for (int i = 0; i < corpuses.Count; i++)
                             {
                                 string corpus = corpuses[i];
-                                string name = names[i];
+                                string name = archivos[i].StartsWith(path) ? archivos[i].Substring(path.Length).TrimStart('\\') : names[i];
                                 RENRENIA.corpus.preprocessing.TextModification.EncodeTXT(corpus, out corpus);
+                                Directory.CreateDirectory(Path.GetDirectoryName(this.txtTarget.Text + @"\" + name));
                                 RENRENIA.Editor.Save(corpus, this.txtTarget.Text + @"\" + name);
                             }
 
