@@ -43,15 +43,15 @@ namespace TexMiLAB.Tests.SmallPrograms
             write("resources/datasets/lesslex/lesslex_wn.txt", new[] { vectors.Count + " 4" }.Concat(vectors.Select(v => v.Key + " " + v.Value)).ToArray());
             write("resources/datasets/lesslex/synsets.csv", new[] { "synset" }.Concat(vectors.Keys).ToArray());
             write("resources/datasets/wordnet/eng.csv", "word\tsynset", "dog\t102084071", "domestic_dog\t102084071", "puppy\t102085374", "hound\t102087551",
-                "beagle\t102088839", "toy_dog\t102110341", "pet\t101317541", "animal\t100015388", "walk\t201904930", "stroll\t201912159", "step\t201911888");
+                "beagle\t102088839", "toy_dog\t102110341", "canine\t102083346", "pet\t101317541", "animal\t100015388", "walk\t201904930", "stroll\t201912159", "step\t201911888");
             write("resources/datasets/wordnet/spa.csv", "word\tsynset", "perro\t102084071", "cachorro\t102085374", "caminar\t201904930");
             write("resources/datasets/frequency/eng_lemma_freq.csv", "lemma\tcat\tfreq", "dog\tn\t120", "domestic\tn\t1", "puppy\tn\t30", "hound\tn\t12",
-                "beagle\tn\t3", "toy\tn\t20", "pet\tn\t40", "animal\tn\t150", "walk\tv\t80", "stroll\tv\t6", "step\tv\t50");
+                "beagle\tn\t3", "toy\tn\t20", "canine\tn\t25", "pet\tn\t40", "animal\tn\t150", "walk\tv\t80", "stroll\tv\t6", "step\tv\t50");
             write("resources/datasets/frequency/spa_lemma_freq.csv", "lemma\tcat\tfreq", "perro\tn\t100");
             write("data/common_synsets.csv", "synset", "100001740", "100015388");
             write("data/wordnet_rels.csv", "relation\tsynset1\tsynset2\tscore", "12\t102084071\t102085374\t0.9", "12\t102084071\t102087551\t0.8",
                 "12\t102087551\t102088839\t0.7", "12\t102084071\t102110341\t0.5", "12\t201904930\t201912159\t0.8", "19\t201904930\t201911888\t0.7",
-                "64\t102084071\t101317541\t0.5");
+                "64\t102084071\t101317541\t0.5", "64\t102084071\t102083346\t0.85");
             write("data/paraphrases.csv", "synset\tparaphrases", "102084071\t101317541-0.78 201904930-0.9 100015388-0.95");
             // the program's own schema grammar
             string folder = AppDomain.CurrentDomain.BaseDirectory;
@@ -90,6 +90,7 @@ namespace TexMiLAB.Tests.SmallPrograms
                 Assert.Contains("beagle", profiles);                            // hyponym of a hyponym
                 Assert.DoesNotContain("toy_dog", profiles);                     // below the similarity threshold
                 Assert.Contains("[101317541, 0.78, P] pet", profiles);           // paraphrase; walk has another head
+                Assert.Contains("[102083346, 0.85, W] canine", profiles);       // the second synset related to dog
                 Assert.Contains("[201911888, 0.732, W] step", profiles);         // sub-event of walk
                 Assert.DoesNotContain("animal", profiles);                      // a common synset, though a close paraphrase
 

@@ -454,7 +454,7 @@ namespace demo
                 dft.Run(gr.Nodes[synset]);
                 foreach (Node node in traversal.GetTraversal())
                 {
-                    if (!lista.ContainsKey(node.Name) && embeddings.ContainsKey(node.Name))
+                    if (!lista.ContainsKey(node.Name) && embeddings.ContainsKey(synset) && embeddings.ContainsKey(node.Name))
                     {
                         double valor = getCosine(embeddings[synset], embeddings[node.Name]);
                         lista.Add(node.Name, valor);
@@ -470,10 +470,10 @@ namespace demo
             if (direction == "S1" || direction == "BOTH")
             {
                 DataRow[] dr = dt.Select("synset1 = '" + synset + "'");
-                if (dr.Length > 0)
+                foreach (DataRow row in dr)
                 {
-                    string synset2 = dr[0]["synset2"].ToString();
-                    double value = Convert.ToDouble(dr[0]["score"]);
+                    string synset2 = row["synset2"].ToString();
+                    double value = Convert.ToDouble(row["score"]);
                     if (!lista.ContainsKey(synset2))
                         lista.Add(synset2, value);
                 }
@@ -481,10 +481,10 @@ namespace demo
             if (direction == "S2" || direction == "BOTH")
             {
                 DataRow[] dr = dt.Select("synset2 = '" + synset + "'");
-                if (dr.Length > 0)
+                foreach (DataRow row in dr)
                 {
-                    string synset1 = dr[0]["synset1"].ToString();
-                    double value = Convert.ToDouble(dr[0]["score"]);
+                    string synset1 = row["synset1"].ToString();
+                    double value = Convert.ToDouble(row["score"]);
                     if (!lista.ContainsKey(synset1))
                         lista.Add(synset1, value);
                 }
@@ -605,6 +605,9 @@ namespace demo
 
             for (int j = 0; j < numProfiles; j++)
                 counts[j] = lstProfiles[j].Count;
+
+            if (Array.IndexOf(counts, 0) >= 0)
+                return lstResult;
 
             finished = false;
             while (!finished)
