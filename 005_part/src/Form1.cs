@@ -232,15 +232,15 @@ namespace XmlVisualizer
             Cursor.Current = Cursors.WaitCursor;
             treeResult.BeginUpdate();
             treeResult.Nodes.Clear();
-            using (var stream = File.Open(XMLFileTextBox2.Text, FileMode.Open, FileAccess.Read, FileShare.Read))
-            {
-                using (var rieder = new StreamReader(stream, Encoding.GetEncoding("iso-8859-1")))
-                {
-                    _xmlDoc.Load(rieder);
-                }
-            }
             try
             {
+                using (var stream = File.Open(XMLFileTextBox2.Text, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    using (var rieder = new XmlTextReader(stream))
+                    {
+                        _xmlDoc.Load(rieder);
+                    }
+                }
                 XmlNodeList xNodeList = _xmlDoc.SelectNodes(XPathFileTextBox.Text);
                 if (xNodeList.Count == 0)
                 {
@@ -269,6 +269,11 @@ namespace XmlVisualizer
             {
                 Cursor.Current = Cursors.Default;
                 MessageBox.Show(exc.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            catch (Exception ex)
+            {
+                Cursor.Current = Cursors.Default;
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
