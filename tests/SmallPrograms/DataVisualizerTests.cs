@@ -149,6 +149,24 @@ namespace TexMiLAB.Tests.SmallPrograms
         }
 
         [Fact]
+        public void PieChartOfMoreSlicesThanColoursStartsTheColoursAgain()
+        {
+            VisualizeData.Editor form = NewEditor(out string app, out string project);
+            File.WriteAllText(Path.Combine(project, "years.csv"), "year\tsales\n" + string.Concat(Enumerable.Range(2011, 8).Select(y => y + "\t" + (y - 2000) + "\n")));
+
+            using (ModalAnswers answers = new ModalAnswers())
+            {
+                answers.QueuePath(Path.Combine(project, "years.csv"));
+                Click(form, "btInputFile_Click");
+                Pick(form, "listLabelsPC", "year");
+                Pick(form, "listValuesPC", "sales");
+                string pie = Visualize(form, answers, "tabPieChart", app, "visualize_pie_chart.html");
+                Assert.Contains("var barColors = [\"#FF0000\",\"#0000FF\",\"#008000\",\"#FF00FF\",\"#800000\",\"#00FF00\",\"#808080\",\"#FF0000\"];", pie);
+            }
+            form.Close();
+        }
+
+        [Fact]
         public void DrawsEmbeddingsFilesInVectorSpaceAndRemovesAGroup()
         {
             VisualizeData.Editor form = NewEditor(out string app, out string project);

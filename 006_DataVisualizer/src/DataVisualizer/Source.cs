@@ -1001,7 +1001,7 @@ namespace VisualizeData
 
             for (int i = 0; i < labels.Count; i++)
             {
-                color = color + "\"" + colors[i] + "\",";
+                color = color + "\"" + colors[i % colors.Length] + "\",";
             }
 
             allData = allData + "var barColors = [" + color.TrimEnd(new char[] { ',' }) + "];";
@@ -1112,7 +1112,7 @@ namespace VisualizeData
                 double xValue = Convert.ToDouble(entradas[xNumber], cultura);
                 double yValue = Convert.ToDouble(entradas[yNumber], cultura);
 
-                Item item = new Item { tag = entradas[labelNumber], x = xValue, y = yValue };
+                Item item = new Item { tag = labelNumber == -1 ? "" : entradas[labelNumber], x = xValue, y = yValue };
                 items.Add(item);
                 xList.Add(xValue);
                 yList.Add(yValue);
