@@ -162,7 +162,7 @@ namespace CSharpScripting
                                 // check which are out parameters (for those which have "out" clause)
                                 if (op == "*** ")
                                 {
-                                    Regex rxOut = new Regex(@",\s*out\s((?!out).)*\s" + xmlChild.Attributes["name"].Value + @"[,)]");
+                                    Regex rxOut = new Regex(@"[,(]\s*out\s((?!out).)*\s" + xmlChild.Attributes["name"].Value + @"[,)]");
                                     var matches = rxOut.Match(method);
                                     if (matches.Success)
                                     {
