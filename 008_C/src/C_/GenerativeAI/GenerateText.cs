@@ -180,12 +180,12 @@ namespace LocalAI
                 string trimmedLine = line.Trim();
 
                 // Skip console software configuration/build description lines that occur at the beginning of output payloads
-                if (trimmedLine.StartsWith("available commands:") ||
+                if ((!bodyStarted && (trimmedLine.StartsWith("available commands:") ||
                     trimmedLine.StartsWith("/") ||
                     trimmedLine.StartsWith("build") ||
                     trimmedLine.StartsWith("model") ||
                     trimmedLine.StartsWith("ftype") ||
-                    trimmedLine.StartsWith("modalities") ||
+                    trimmedLine.StartsWith("modalities"))) ||
                     trimmedLine == ">" ||
                     trimmedLine == "> >")
                 {
