@@ -111,7 +111,7 @@ namespace LocalAI
             int effectiveK = Math.Min(k, texts.Length);
 
             // pre-screen: keep up to 4*k candidates using the fast multilingual-e5 embeddings
-            int preScreenK = Math.Min(effectiveK * 4, 20);
+            int preScreenK = Math.Max(Math.Min(effectiveK * 4, 20), effectiveK);
             preScreenK = Math.Min(preScreenK, texts.Length);
 
             if (preScreenK < texts.Length)
@@ -234,7 +234,7 @@ namespace LocalAI
 
                     using (Stream tokenizerStream = File.OpenRead(tokenizerPath))
                     {
-                        _tokenizer = SentencePieceTokenizer.Create(tokenizerStream, addBeginningOfSentence: true, addEndOfSentence: false);
+                        _tokenizer = SentencePieceTokenizer.Create(tokenizerStream, addBeginningOfSentence: false, addEndOfSentence: false);
                     }
                 }
 
