@@ -368,6 +368,10 @@ namespace RENRENIA.discourse
         private static string buildQuotation(string document, string target, string language)
         {
             Match match = Regex.Match(document, @"(?<![\p{L}\d'])" + target + @"(?![\p{L}\d'])", RegexOptions.IgnoreCase);
+            if (!match.Success)
+            {
+                return "-";
+            }
 
             // Defina o número de caracteres para pegar antes e depois do termo
             int caracteresExtras = 100;
