@@ -19,6 +19,8 @@ namespace TexMiLAB.Tests.NLP
             TextModification.JoinTXT(new[] { "first", "second" }, "down", "", out string stacked);
             TextModification.SplitTXT("a1b22c", @"\d+", "regex", out string[] byRegex);
             TextModification.SplitTXT("The river was calm. The bank gave a loan.\nThe city grew quickly.", 40, NlpResources.Path, out string[] byLength);
+            string longer = "The government built a very large house near the river. The river was calm. The sea. The bank gave a loan.";
+            TextModification.SplitTXT(longer, 30, NlpResources.Path, out string[] cut);
             TextModification.ReplaceTXT("The bank and the bank.", @"\bbank\b", "regex", "river", out string replaced);
             TextModification.EncodeTXT("cafÃ© espaÃ±ol", out string encoded);
 
@@ -26,6 +28,9 @@ namespace TexMiLAB.Tests.NLP
             Assert.Equal("first" + System.Environment.NewLine + "second" + System.Environment.NewLine, stacked);
             Assert.Equal(new[] { "a", "b", "c" }, byRegex);
             Assert.Equal(new[] { "The river was calm. [...]", "The bank gave a loan." + System.Environment.NewLine, "The city grew quickly." }, byLength);
+            // a sentence or a chunk cut to fit hands the rest of its text on to the next chunk
+            Assert.All(cut, chunk => Assert.True(chunk.Length <= 30, chunk));
+            Assert.Equal(longer.Replace(" ", ""), string.Concat(cut).Replace("[...]", "").Replace(" ", ""));
             Assert.Equal("The river and the river.", replaced);
             Assert.Equal("café español", encoded);
         }

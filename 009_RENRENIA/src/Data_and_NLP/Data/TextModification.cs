@@ -330,6 +330,8 @@ namespace RENRENIA.corpus.preprocessing
                             resultCount++;
                             string remainder = longSentence.Substring(Math.Max(0, maxLength - 6));
                             filteredSentences[idx] = remainder;
+                            if (maxLength > 6)
+                                continue;
                             break;
                         }
                         else
@@ -355,7 +357,14 @@ namespace RENRENIA.corpus.preprocessing
                         // ensure chunk fits when adding the continuation marker
                         if (chunk.Length + 6 > maxLength)
                         {
-                            chunk = chunk.Substring(0, Math.Max(0, maxLength - 6));
+                            int cut = Math.Max(0, maxLength - 6);
+                            if (cut > 0)
+                            {
+                                idx--;
+                                filteredSentences[idx] = chunk.Substring(cut).TrimStart();
+                                chunkStartIdx = -1;
+                            }
+                            chunk = chunk.Substring(0, cut);
                         }
 
                         chunk = chunk + " [...]";
