@@ -268,6 +268,9 @@ namespace RENRENIA.api
 					break;
 			}
 
+			if (result == null)
+				throw new ArgumentException("LLM ERROR: the response does not contain any generated text.");
+
 			result = result.Replace("\\n", Environment.NewLine);
 			result = result.Replace("\n", Environment.NewLine);
 			result = result.Replace("**", "");
