@@ -747,7 +747,7 @@ namespace RENRENIA
         {
             int count = 1;
             string rootFolderName = Path.GetDirectoryName(folderName);
-            string folderNameOnly = folderName.Replace(rootFolderName, "");
+            string folderNameOnly = string.IsNullOrEmpty(rootFolderName) ? folderName : folderName.Replace(rootFolderName, "");
             newFolderName = folderName;
 
             while (Directory.Exists(newFolderName))
@@ -1056,7 +1056,7 @@ namespace RENRENIA
                         string dataLine = "";
                         for (int i = 0; i < dataTable.Columns.Count; i++)
                         {
-                            if (dataLine == "")
+                            if (i == 0)
                                 dataLine = dataRow[i].ToString();
                             else
                                 dataLine = dataLine + "\t" + dataRow[i].ToString();
