@@ -237,8 +237,8 @@ namespace RENRENIA.mining.classification {
             int[] ids = new int[test.Count];
             int instanceid = 0;
             foreach (Dictionary<string, string> instance in test) {
-                var newInstance = instance.ToDictionary(kvp => kvp.Key, kvp => double.Parse(kvp.Value));
-                ids[instanceid] = Convert.ToInt16(newInstance[idName]);
+                var newInstance = instance.ToDictionary(kvp => kvp.Key, kvp => double.Parse(kvp.Value, CultureInfo.InvariantCulture));
+                ids[instanceid] = Convert.ToInt32(newInstance[idName]);
                 newInstance.Remove(idName); ;
 
                 documenttermmatrix.Add(Classify_SingleLabel(idName, className, training, newInstance, typeValue));
