@@ -543,6 +543,10 @@ namespace RENRENIA.corpus.compilation
                 throw new ArgumentException("A query is required.");
             }
 
+            listRequest.Q = null;
+            listRequest.ExactTerms = null;
+            listRequest.ExcludeTerms = null;
+            listRequest.OrTerms = null;
             if (query.Q != null && query.Q != "")
             {
                 listRequest.Q = query.Q;
@@ -625,6 +629,10 @@ namespace RENRENIA.corpus.compilation
             string csv = stb.ToString();
 
             DatasetConversion.ConvertCSVToDataTable(csv, out DataTable dataTable);
+            if (dataTable.Rows.Count == 0)
+            {
+                return "";
+            }
 
             DataTable uniqueDataTable = dataTable.AsEnumerable()
                 .GroupBy(x => x.Field<string>("URL"))
