@@ -82,7 +82,7 @@ namespace RENRENIA.data
 
             for (int i = 1; i < rows.Length; i++)
             {
-                var rowValues = rows[i].Split(new[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                var rowValues = rows[i].Split(new[] { "\t" }, StringSplitOptions.None);
                 var row = dataTable.NewRow(); // Create a new row for each iteration
 
                 for (int j = 0; j < headers.Length; j++)
@@ -228,7 +228,7 @@ namespace RENRENIA.data
 
             for (int i = 0; i < sourceArray.Length; i++)
             {
-                targetArray[i] = Convert.ToInt16(sourceArray[i], nfi);
+                targetArray[i] = Convert.ToInt32(sourceArray[i], nfi);
             }
         }
 
