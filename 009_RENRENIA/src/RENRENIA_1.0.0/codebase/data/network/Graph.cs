@@ -56,7 +56,7 @@ namespace RENRENIA.data.network
             int edges = graph.EdgeCount;
             int nodes = graph.VertexCount;
             //Directed Graph, E/(N*(N-1))
-            score = (double)edges / (nodes * (nodes - 1));
+            score = (double)edges / ((double)nodes * (nodes - 1));
         }
 
         private static Dictionary<int, double> CalculateDegreeDistribution(AdjacencyGraph<string, Edge<string>> graph)
