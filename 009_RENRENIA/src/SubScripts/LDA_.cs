@@ -162,6 +162,7 @@ namespace RENRENIA.mining.topicmodel
                         new List<string>(rowvalue),
                         out type
                     );
+                    if (type != "discrete" && type != "binary") { return type; }
                 }
             }
             return type;
