@@ -340,7 +340,7 @@ namespace RENRENIA.corpus.preprocessing
 			var data = new Dictionary<string, List<string>>();
 
 			//Looping throung queries
-			using (MemoryStream mem = new MemoryStream(Encoding.GetEncoding("iso-8859-1").GetBytes(XML)))
+			using (TextReader mem = new StringReader(XML))
 				{
 				XmlDocument document = new XmlDocument();
 				document.Load(mem);
