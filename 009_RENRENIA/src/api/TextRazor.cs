@@ -123,7 +123,7 @@ namespace RENRENIA.api
             JToken json = JObject.Parse(response)["response"]["sentences"];
 
             StringBuilder stringBuilder = new StringBuilder();
-            bool lemmaIsAvailable = false;
+            bool lemmaIsAvailable = json.Any(s => s["words"].Any(w => w["lemma"] != null));
             foreach (JToken sentence in json)
             {
                 foreach (JToken word in sentence["words"])
@@ -140,7 +140,7 @@ namespace RENRENIA.api
                     }
                     else
                     {
-                        stringBuilder.AppendLine(String.Format("{0}\t{1}\t{2}", position, token, partOfSpeech));
+                        stringBuilder.AppendLine(lemmaIsAvailable ? String.Format("{0}\t{1}\t\t{2}", position, token, partOfSpeech) : String.Format("{0}\t{1}\t{2}", position, token, partOfSpeech));
                     }
                 }
             }
@@ -172,7 +172,7 @@ namespace RENRENIA.api
                     int position = word["position"].Value<int>();
 
                     string token = word["token"].Value<string>();
-                    string lemma = word["lemma"].Value<string>();
+                    string lemma = word["lemma"]?.Value<string>();
                     string partOfSpeech = word["partOfSpeech"].Value<string>();
                     stringBuilder1.AppendLine(String.Format("{0}\t{1}\t{2}\t{3}", position, token, lemma, partOfSpeech));
 
