@@ -222,7 +222,7 @@ namespace RENRENIA.api
                     if (!line.StartsWith("#") && !string.IsNullOrWhiteSpace(line))
                     {
                         var words = line.Split('\t');
-                        if (words.Length >= 5)
+                        if (words.Length >= 5 && !words[0].Contains("-"))
                         {
                             string pos = position.ToString();
                             string token = words[1];
