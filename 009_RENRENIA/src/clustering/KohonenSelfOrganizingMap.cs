@@ -16,7 +16,7 @@ namespace RENRENIA.mining.clustering
         {
             DistanceNetwork network = new DistanceNetwork(trainingData[0].Length, width * height);
 
-            var teacher = new SOMLearning(network);
+            var teacher = new SOMLearning(network, width, height);
             teacher.LearningRate = learningRate;
             teacher.LearningRadius = learningRadius;
 

@@ -1,5 +1,5 @@
 // Stand-in for Accord.NET (not served): Accord.Neuro.Learning.SOMLearning, Kohonen training of a distance network laid out
-// as a square grid (neuron j at column j % width, row j / width): each input pulls the winner and its grid neighbours
+// as a width x height grid (neuron j at column j % width, row j / width): each input pulls the winner and its grid neighbours
 // towards it, weighted by exp(-d^2 / (2 r^2)).
 using System;
 using Accord.Neuro.Networks;
@@ -12,14 +12,12 @@ namespace Accord.Neuro.Learning
         private readonly int width;
         private double learningRadius = 7;
 
-        public SOMLearning(DistanceNetwork network)
+        public SOMLearning(DistanceNetwork network, int width, int height)
         {
-            int neurons = network.Layers[0].Neurons.Length;
-            int side = (int)System.Math.Sqrt(neurons);
-            if (side * side != neurons)
+            if (width * height != network.Layers[0].Neurons.Length)
                 throw new ArgumentException("Invalid network size.");
             this.network = network;
-            this.width = side;
+            this.width = width;
         }
 
         public double LearningRate { get; set; } = 0.1;
