@@ -68,6 +68,7 @@ namespace RENRENIA.statistics
 			MatrixCA matriz = new MatrixCA();
 			matriz.txtColumnNames = String.Join("\t", names);
 			matriz.txtRowNames = String.Join("\t", rows);
+			dataset = dataset.Copy();
 			dataset.Columns.RemoveAt(0);
 
 			double[][] tmp;
@@ -143,7 +144,7 @@ namespace RENRENIA.statistics
 			{
 				for (int j = 0; j < dataset[i].Length; j++)
 				{
-					newData[i, j] = double.Parse(dataset[i][j].ToString(), culture);
+					newData[i, j] = double.Parse(dataset[i][j].ToString(culture), culture);
 				}
 			}
 
