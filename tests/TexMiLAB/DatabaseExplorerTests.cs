@@ -86,7 +86,8 @@ namespace TexMiLAB.Tests.TexMiLAB
                 Assert.Equal(new[] { "films", "positive" }, tables.Items.Cast<string>());
                 FormHook.Answering(f => { }, () => UiThread.Call(form, "Explore_btClear_Click"));
                 Assert.Empty(tables.Items);
-                Assert.Equal("No records were found!!!", Assert.Throws<ArgumentException>(() => Database.GetTableNames(dbFile, out List<string> left)).Message);
+                Database.GetTableNames(dbFile, out List<string> left);
+                Assert.Empty(left);
                 form.Close();
             });
         }

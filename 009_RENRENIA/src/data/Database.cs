@@ -98,7 +98,14 @@ namespace RENRENIA.data
                         "where type='table' " +
                         "order by name";
             DataTable res;
-            SelectFromDatabase(database, sqlCommand, out res);
+            try
+            {
+                SelectFromDatabase(database, sqlCommand, out res);
+            }
+            catch (ArgumentException)
+            {
+                return;
+            }
             foreach (DataRow row in res.Rows)
             {
                 tableNames.Add(row["name"].ToString().ToLower());
@@ -286,6 +293,7 @@ namespace RENRENIA.data
                         foreach (DataRow row in table.Rows)
                         {
                             string variables = "";
+                            cmd.Parameters.Clear();
                             for (int i = 0; i < numColumns; i++)
                             {
                                 string columnName = "@p" + i.ToString();
