@@ -295,7 +295,7 @@ namespace RENRENIA.discourse
 			{
 				if (word.Length < 3)
 				{
-					return null;
+					continue;
 				}
 				else if(!stopList.Contains(word))
 				{
