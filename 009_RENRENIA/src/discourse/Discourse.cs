@@ -136,7 +136,11 @@ namespace RENRENIA.discourse {
 				string currentName = null;
 				string currentDescription = null;
 
-				while (xmlReader.Read()) {
+				bool advanced = false;
+
+				while (advanced || xmlReader.Read()) {
+					advanced = false;
+
 					if (xmlReader.NodeType == XmlNodeType.Element) {
 						if (xmlReader.Name == "PrimaryTheme") {
 							// Reset state for new theme
@@ -145,10 +149,12 @@ namespace RENRENIA.discourse {
 						}
 						else if (xmlReader.Name == "Name") {
 							currentName = xmlReader.ReadElementContentAsString();
+							advanced = true;
 						}
 						else if (xmlReader.Name == "Description" && xmlReader.Depth == 2) {
 							// Primary description (PrimaryTheme > Description)
 							currentDescription = xmlReader.ReadElementContentAsString();
+							advanced = true;
 						}
 
 						if (currentName != null && currentDescription != null) {
