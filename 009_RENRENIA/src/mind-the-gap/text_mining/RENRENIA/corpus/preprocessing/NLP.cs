@@ -208,6 +208,7 @@ namespace RENRENIA.corpus.preprocessing
             foreach (string doc in docs)
             {
                 List<MatchSpan> matches = new List<MatchSpan>();
+                matches = extractNumberMatches(doc, search_numeric, matches);
                 matches = extractNumberMatches(doc, search_spelled, matches);
                 matches = extractNumberMatches(doc, search_ordinal, matches);
                 matches = extractNumberMatches(doc, search_roman, matches);
@@ -243,6 +244,7 @@ namespace RENRENIA.corpus.preprocessing
             foreach (string doc in docs)
             {
                 List<MatchSpan> matches = new List<MatchSpan>();
+                matches = extractNumberMatches(doc, search_numeric, matches);
                 matches = extractNumberMatches(doc, search_spelled, matches);
                 matches = extractNumberMatches(doc, search_ordinal, matches);
                 matches = extractNumberMatches(doc, search_roman, matches);
