@@ -138,7 +138,7 @@ namespace RENRENIA.corpus.preprocessing
                 }
             }
 
-            double maxTheoreticalNorm = 1.0 / Math.Log(corpusNgrams.Count, 2.0);
+            double maxTheoreticalNorm = corpusNgrams.Count > 1 ? 1.0 / Math.Log(corpusNgrams.Count, 2.0) : 0.0;
 
             foreach (var key in entropyAccum.Keys.ToArray())
             {
