@@ -92,7 +92,7 @@ namespace TexMiLAB.Compilation
             try
             {
                 string result = txtResult.Text.Trim();
-                if (result.Length > 0)
+                if (result.Length > 0 && !result.StartsWith("[As the result"))
                 {
                     Cursor.Current = Cursors.WaitCursor;
                     save(result, tabPanel.SelectedTab.Text.ToLower());
