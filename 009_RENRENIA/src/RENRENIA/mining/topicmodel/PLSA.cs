@@ -150,6 +150,7 @@ namespace RENRENIA.mining.topicmodel
                 {
                     Datatable.GetFieldValues(training, name, out string[] fieldsArray);
                     DataMisc.GetVariableType(fieldsArray.ToList(), out type);
+                    if (type != "discrete" && type != "binary") { return type; }
                 }
             }
 
