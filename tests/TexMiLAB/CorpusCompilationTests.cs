@@ -91,7 +91,7 @@ namespace TexMiLAB.Tests.TexMiLAB
             Application.DoEvents();
         }
 
-        // ---------- job 1: API query
+        // ---------- API query
 
         [Fact]
         public void ApiQuery_HarvestsGenericGoogleRedditWikipediaAndYouTube_ThenSavesInTheProject()
@@ -208,7 +208,7 @@ namespace TexMiLAB.Tests.TexMiLAB
             form.Close();
         }
 
-        // ---------- job 2: RSS feed reader
+        // ---------- RSS feed reader
 
         [Fact]
         public void RssFeedReader_ReadsFeedsWithinTheDatesAndItemCount_ThenSaves()
@@ -240,7 +240,7 @@ namespace TexMiLAB.Tests.TexMiLAB
             form.Close();
         }
 
-        // ---------- job 3: web scraper
+        // ---------- web scraper
 
         [Fact]
         public void WebScraper_SavesPages_FieldsPerUrl_AndOneTableOfDynamicPages()
@@ -287,7 +287,7 @@ namespace TexMiLAB.Tests.TexMiLAB
             form.Close();
         }
 
-        // ---------- job 4: the sibling programs
+        // ---------- the sibling programs
 
         /// <summary>A script that records the arguments it was started with in "args.txt" beside it.</summary>
         private static string Recorder(string folder, string name)

@@ -28,7 +28,7 @@ namespace TexMiLAB.Tests.TexMiLAB
             return File.ReadAllText(file, Latin1).Replace("\r\n", "\n").Trim();
         }
 
-        // ---------- job 5: file conversion
+        // ---------- file conversion
 
         [Fact]
         public void FileConvert_TurnsPdfIntoTextAndXmlThroughXsl_SavingInTheTarget()
@@ -71,7 +71,7 @@ namespace TexMiLAB.Tests.TexMiLAB
             form.Close();
         }
 
-        // ---------- job 6: dataset conversion
+        // ---------- dataset conversion
 
         private const string Dataset = "ID\ttitle\tyear\n1\tCorpus\t2019\n2\tMining\t2021";
 
@@ -154,7 +154,7 @@ namespace TexMiLAB.Tests.TexMiLAB
             form.Close();
         }
 
-        // ---------- job 7: text modification
+        // ---------- text modification
 
         [Fact]
         public void TextModify_JoinsSplitsReplacesWithTheTestersRuleAndReencodes()

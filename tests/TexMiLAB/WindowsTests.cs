@@ -133,7 +133,7 @@ namespace TexMiLAB.Tests.TexMiLAB
             return main;
         }
 
-        // ---------- job 1: the program starts with the project folder, then shows it
+        // ---------- the program starts with the project folder, then shows it
 
         [Fact]
         public void MainWindow_AsksForTheProjectFolderFirst_ThenShowsTheChosenFolders()
@@ -156,7 +156,7 @@ namespace TexMiLAB.Tests.TexMiLAB
             });
         }
 
-        // ---------- job 2: the tiles open their windows
+        // ---------- the tiles open their windows
 
         [Fact]
         public void MainWindowTiles_OpenTheirWindows()
