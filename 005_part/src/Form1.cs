@@ -236,9 +236,9 @@ namespace XmlVisualizer
             {
                 using (var stream = File.Open(XMLFileTextBox2.Text, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
-                    using (var rieder = new XmlTextReader(stream))
+                    using (var reader = new XmlTextReader(stream))
                     {
-                        _xmlDoc.Load(rieder);
+                        _xmlDoc.Load(reader);
                     }
                 }
                 XmlNodeList xNodeList = _xmlDoc.SelectNodes(XPathFileTextBox.Text);
@@ -864,9 +864,9 @@ namespace XmlVisualizer
             string line = null;
             StringBuilder sb = new StringBuilder();
             using (FileStream f2 = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
-            using (StreamReader rieder = new StreamReader(f2, Encoding.GetEncoding("iso-8859-1")))
+            using (StreamReader reader = new StreamReader(f2, Encoding.GetEncoding("iso-8859-1")))
             {
-                while ((line = rieder.ReadLine()) != null)
+                while ((line = reader.ReadLine()) != null)
                 {
                     sb.AppendLine(line);
                 }
@@ -880,12 +880,12 @@ namespace XmlVisualizer
         private void SaveText(string text, string fileName)
         {
             using (FileStream f2 = new FileStream(fileName, FileMode.Create))
-            using (StreamWriter rieder = new StreamWriter(f2, Encoding.GetEncoding("iso-8859-1")))
+            using (StreamWriter writer = new StreamWriter(f2, Encoding.GetEncoding("iso-8859-1")))
             {
                 string[] lineArray = text.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string line in lineArray)
                 {
-                    rieder.WriteLine(line);
+                    writer.WriteLine(line);
                 }
             }
         }

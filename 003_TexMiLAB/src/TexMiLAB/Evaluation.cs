@@ -507,8 +507,8 @@ namespace TexMiLAB
             }
             else if (inputType == "content")
             {
-                int contentLenth = System.Text.Encoding.GetEncoding("iso-8859-1").GetByteCount(input);
-                if (contentLenth > (1 * 1000 * 1000)) //1MB
+                int contentLength = System.Text.Encoding.GetEncoding("iso-8859-1").GetByteCount(input);
+                if (contentLength > (1 * 1000 * 1000)) //1MB
                 {
                     string filename = Program.projectFolder + "evaluation.csv";
                     RENRENIA.Editor.Save(input, filename);

@@ -163,10 +163,10 @@ namespace LocalAI
                 List<Tuple<int, double>> mapped = new List<Tuple<int, double>>();
                 foreach (var r in result)
                 {
-                    int    chosenText = r.Item1;
+                    int    chosenCandidate = r.Item1;
                     double chosenScore = r.Item2;
-                    int    chosenOrinigal = top_pre_candidates_index[chosenText];
-                    mapped.Add(Tuple.Create(chosenOrinigal, chosenScore));
+                    int    chosenOriginal = top_pre_candidates_index[chosenCandidate];
+                    mapped.Add(Tuple.Create(chosenOriginal, chosenScore));
                 }
                 result = mapped;
             }

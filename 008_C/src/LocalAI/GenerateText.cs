@@ -207,7 +207,7 @@ namespace LocalAI
         /// </summary>
         private static string readSetting(string attribute, string resourcesPath)
         {
-            string apiKey = null;
+            string value = null;
 
             using (StreamReader sr = new StreamReader(resourcesPath.Replace("resources\\", "") + "CSharpScripting_settings.txt"))
             {
@@ -216,12 +216,12 @@ namespace LocalAI
                 {
                     if (line.StartsWith(attribute))
                     {
-                        apiKey = line.Substring(attribute.Length + 1).Trim();
+                        value = line.Substring(attribute.Length + 1).Trim();
                         break;
                     }
                 }
             }
-            return apiKey;
+            return value;
         }
     }
 }

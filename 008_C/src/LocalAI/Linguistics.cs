@@ -53,7 +53,7 @@ namespace LocalAI
         /// string inputType = "single";
         /// LoadNerModel("eng", Program.Resources_path, out InferenceSession onnxSession,
         /// out Tokenizer tokenizer, out Dictionary<int, string> labelMap);
-        /// RecognizeNamedEntities(inputText, inputType, onnxSessoin, tokenizer,
+        /// RecognizeNamedEntities(inputText, inputType, onnxSession, tokenizer,
         /// labelMap, out Dictionary<int, List<Tuple<string, string>>> namedEntities);
         /// namedEntities.keys.foreach ... -> The dictionary keys are the document number, and the values are a list
         /// of entity/entity type (PER, LOC, ORG, MISC).
@@ -204,7 +204,7 @@ namespace LocalAI
         /// <code>
         /// string inputText = "this is an example";
         /// string inputType = "single";
-        /// LoadPosModel("eng", Program.Resources_path, out InferenceSession onnxSessoin, out Tokenizer tokenizer);
+        /// LoadPosModel("eng", Program.Resources_path, out InferenceSession onnxSession, out Tokenizer tokenizer);
         /// TagPOS(inputText, "eng", inputType, onnxSession, tokenizer, Program.Resources_path,
         /// out Dictionary<int, List<Tuple<string, string, string>>> docs); -> Item 1 word, Item 2 lemma, Item 3 tag.
         /// </code>

@@ -158,7 +158,7 @@ namespace RENRENIA.api
 
 		#endregion AnalyseImage
 
-		#region Generate JSON with parmaeters
+		#region Generate JSON with parameters
 
 		// Creates JSON with parameters for API
 		private static async Task<string> generateRequest(string url, string provider, string apiKey, string model, string prompt,
@@ -239,7 +239,7 @@ namespace RENRENIA.api
 
 			return jsonString;
 		}
-		#endregion Generate JSON with parmaeters
+		#endregion Generate JSON with parameters
 
 		#region Clean result
 

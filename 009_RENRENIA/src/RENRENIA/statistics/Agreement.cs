@@ -10,7 +10,7 @@ using RENRENIA.data;
 namespace RENRENIA.statistics
 {
     /// <summary>
-    /// Provides methods to compute the (average) Coehn's Kappa test. 
+    /// Provides methods to compute the (average) Cohen's Kappa test. 
     /// </summary>
     public class Agreement
     {

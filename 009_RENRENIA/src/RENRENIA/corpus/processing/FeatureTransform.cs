@@ -87,7 +87,7 @@ namespace RENRENIA.corpus.processing
 
 			//geting eigenvalues
 			var eigenvalues = pcaObject.Item2.Eigenvalues;
-			var proiportions = pcaObject.Item2.ComponentProportions;
+			var proportions = pcaObject.Item2.ComponentProportions;
 			var cumulativeProportions = pcaObject.Item2.CumulativeProportions;
 
 			//creating the output datatable
@@ -103,7 +103,7 @@ namespace RENRENIA.corpus.processing
 				DataRow dr = result.NewRow();
 				dr[0] = (i + 1).ToString();
 				dr[1] = eigenvalues[i].ToString("0.#####", culture);
-				dr[2] = proiportions[i].ToString("0.#####", culture);
+				dr[2] = proportions[i].ToString("0.#####", culture);
 				dr[3] = cumulativeProportions[i].ToString("0.#####", culture);
 				result.Rows.Add(dr);
 				}

@@ -30,7 +30,7 @@ namespace RENRENIA.mining.clustering
 
         public static void GetDensity(double[] BMUembedding, double radius, double[][] trainingEmbeddings, out double density)
         {
-            var inceptors = 0;
+            var pointsWithinRadius = 0;
             var denominator = trainingEmbeddings.Length;
 
             for (int i = 0; i < denominator; i++)
@@ -40,12 +40,12 @@ namespace RENRENIA.mining.clustering
 
                 if (dist <= radius)
                 {
-                    inceptors += 1;
+                    pointsWithinRadius += 1;
                 }
 
             }
 
-            density = (double)inceptors / denominator;
+            density = (double)pointsWithinRadius / denominator;
         }
 
         public static void GetSimilarity(string modelFile, double[] instance, double sigma, out int BMUindex, out double[] BMUembedding, out double score)

@@ -42,7 +42,7 @@ namespace RENRENIA.mining.topicmodel
 
             RENRENIA.data.DataMisc.ConvertJaggedTo2DArray(input, out int[,] dtmData);
 
-            List<List<int>> Rresults =
+            List<List<int>> corpus =
                Lda.Experiments.PerformParameterEstimation(dtmData, topicNum, words, significant);
 
             Lda.DenseMatrix beta = Lda.ParameterEstimation.beta;
@@ -75,7 +75,7 @@ namespace RENRENIA.mining.topicmodel
             }
             topicNgramMatrix = st.ToString().TrimEnd(Environment.NewLine.ToCharArray());
 
-            double perplexity = Lda.Experiments.PerformVariationalInference(Rresults);
+            double perplexity = Lda.Experiments.PerformVariationalInference(corpus);
 
             st = new StringBuilder();
             string colNames = "";

@@ -50,15 +50,15 @@ namespace RENRENIA.mining.topicmodel
             foreach (DataRow rec in docTopicMatrix.Rows)
             {
                 string topic = "";
-                double topicNum = 0;
+                double bestScore = 0;
 
                 for (int i = 1; i <= docTopicMatrix.Columns.Count - 1; i++)
                 {
                     double score = Convert.ToDouble(rec[i]);
-                    if (score > topicNum)
+                    if (score > bestScore)
                     {
                         topic = docTopicMatrix.Columns[i].ColumnName;
-                        topicNum = score;
+                        bestScore = score;
                     }
                 }
                 docTopics.Add(rec[0].ToString(), topic);
