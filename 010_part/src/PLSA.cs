@@ -139,7 +139,7 @@ namespace Plsa
                 for (int d = 0; d < nDocs; d++)
                 {
                     {
-                        Pz_d[z, d] = (double)(r.Next(1, 101) / 100.0);
+                        Pz_d[z, d] = r.Next(1, 101) / 100.0;
                         sum += Pz_d[z, d];
                     }
                 }
@@ -155,7 +155,7 @@ namespace Plsa
                 for (int w = 0; w < nWords; w++)
                 {
                     {
-                        Pz_w[z, w] = (double)(r.Next(1, 101) / 100.0);
+                        Pz_w[z, w] = r.Next(1, 101) / 100.0;
                         sum += Pz_w[z, w];
                     }
                 }

@@ -162,7 +162,7 @@ namespace LocalAI
                     using (var decoderResults = decoderSession.Run(decoderInputs))
                     {
                         var logitsTensor = (DenseTensor<float>)decoderResults.First(r => r.Name == "logits").AsTensor<float>();
-                        int vocabSize = (int)logitsTensor.Dimensions[2];
+                        int vocabSize = logitsTensor.Dimensions[2];
 
                         int lastTokenOffset = (decoderInputLen - 1) * vocabSize;
                         ReadOnlySpan<float> nextTokenLogits = logitsTensor.Buffer.Span.Slice(lastTokenOffset, vocabSize);

@@ -151,7 +151,7 @@ namespace RENRENIA.discourse
 				{
 					string id = finding.id;
 
-					double score = Convert.ToDouble(finding.score);
+					double score = finding.score;
 
 					if (!records.ContainsKey(id))
 					{

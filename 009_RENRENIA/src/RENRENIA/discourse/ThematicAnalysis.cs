@@ -273,8 +273,7 @@ namespace RENRENIA.discourse
 
 
             // Extraer los pasajes de texto.
-            string text = Discourse.getLLMResult(input, parameters);
-            return text;
+            return Discourse.getLLMResult(input, parameters);
         }
 
         /// @brief Prepares the headings for the themes.

@@ -130,9 +130,7 @@ namespace RENRENIA.statistics
                 expectedY[i] = Convert.ToInt16(Data[i][variableIndex2]);
             }
 
-            GeneralConfusionMatrix gcm = new GeneralConfusionMatrix(numClasses, observedY, expectedY);
-
-            return gcm;
+            return new GeneralConfusionMatrix(numClasses, observedY, expectedY);
         }
 
         /// <summary>

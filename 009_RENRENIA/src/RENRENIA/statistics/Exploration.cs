@@ -174,8 +174,7 @@ namespace RENRENIA.statistics
 				}
 			}
 
-			Tuple<double[,], string, List<double>, Exploration.MatrixCA> preparedData = new Tuple<double[,], string, List<double>, Exploration.MatrixCA>(newData, newText, newInput, matriz);
-			return preparedData;
+			return new Tuple<double[,], string, List<double>, Exploration.MatrixCA>(newData, newText, newInput, matriz);
 		}
         
 		/// <summary>
@@ -224,8 +223,7 @@ namespace RENRENIA.statistics
 				coordenadasNewInput = getCAcoordsNewInput(newInput, matriz.standardCoordColumns);
 			}
 
-			Tuple<double[], Exploration.MatrixCA> applyingCA1 = new Tuple<double[], Exploration.MatrixCA>(coordenadasNewInput, matriz);
-			return applyingCA1;
+			return new Tuple<double[], Exploration.MatrixCA>(coordenadasNewInput, matriz);
 		}
         
 		/// <summary>
@@ -488,8 +486,7 @@ namespace RENRENIA.statistics
 				}
 			}
 
-			Tuple<double[,], double[,]> coordinates = new Tuple<double[,], double[,]>(standardCoord, principalCoord);
-			return coordinates;
+			return new Tuple<double[,], double[,]>(standardCoord, principalCoord);
 		}
 
 		/// <summary>

@@ -348,7 +348,7 @@ namespace RENRENIA.corpus.preprocessing
 				foreach (var query in queries)
 					{
 					var values = new List<string>();
-					foreach (XmlNode node in (XmlNodeList)document.SelectNodes(query.Query))
+					foreach (XmlNode node in document.SelectNodes(query.Query))
 						{
 						string aux;
 						RENRENIA.corpus.preprocessing.TextModification.CleanDocument(node.InnerText, out aux);

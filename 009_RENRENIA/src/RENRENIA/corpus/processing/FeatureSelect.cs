@@ -164,7 +164,7 @@ namespace RENRENIA.corpus.processing
 
             if (numTop == 0) { numTop = 1; }
 
-            Dictionary<string, double> result = globalScores.OrderByDescending(x => x.Value).Take((int)numTop).
+            Dictionary<string, double> result = globalScores.OrderByDescending(x => x.Value).Take(numTop).
                                                              ToDictionary(x => x.Key, x => x.Value);
 
             
