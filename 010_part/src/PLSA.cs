@@ -116,8 +116,8 @@ namespace Plsa
 
             }
 
-            Normalize(Pz_d, Pz_w);
             Likelihood = calcLoglikelihood(Pz, Pz_d, Pz_w);
+            Normalize(Pz_d, Pz_w);
 
             return true;
         }

@@ -194,15 +194,24 @@ namespace ModelMaker
 
         /// <summary>
         /// Sequence classifier: logits [batch, labels] = sum over the unmasked tokens of the token's row of the weights, plus a bias.
+        /// Like the real model, it has a table of as many (zero) position rows as the model's positions, and fails on a longer sequence.
         /// </summary>
-        static OnnxGraph sequenceClassifier(float[] weights, int tableSize, float[] bias, bool tokenTypes)
+        static OnnxGraph sequenceClassifier(float[] weights, int tableSize, float[] bias, bool tokenTypes, int positions)
         {
             int labels = bias.Length;
             var g = new OnnxGraph("sequence_classifier");
             idsAndMask(g, tableSize);
             g.Floats("weights", new long[] { tableSize, labels }, weights);
             g.Floats("bias", new long[] { labels }, bias);
-            g.Node("Gather", new[] { "weights", "ids" }, new[] { "token_scores" }, ("axis", 0));
+            g.Node("Gather", new[] { "weights", "ids" }, new[] { "word_scores" }, ("axis", 0));
+            g.Floats("position_weights", new long[] { positions, labels }, new float[positions * labels]);
+            g.Int64s("zero", new long[0], new long[] { 0 });
+            g.Int64s("one", new long[0], new long[] { 1 });
+            g.Node("Shape", new[] { "input_ids" }, new[] { "ids_shape" });
+            g.Node("Gather", new[] { "ids_shape", "one" }, new[] { "sequence_length" }, ("axis", 0));
+            g.Node("Range", new[] { "zero", "sequence_length", "one" }, new[] { "position_ids" });
+            g.Node("Gather", new[] { "position_weights", "position_ids" }, new[] { "position_scores" }, ("axis", 0));
+            g.Node("Add", new[] { "word_scores", "position_scores" }, new[] { "token_scores" });
             string scores = "token_scores";
             if (tokenTypes)
             {
@@ -392,7 +401,7 @@ namespace ModelMaker
             int size = vocab.Count;
             var tokenLabels = keywords.SelectMany(k => new[] { k.Key, "Ġ" + k.Key }
                 .Select(t => new KeyValuePair<int, int>(vocab.IndexOf(t), k.Value)));
-            sequenceClassifier(keywordWeights(size, labels, tokenLabels), size, defaultBias(labels, defaultLabel), tokenTypes)
+            sequenceClassifier(keywordWeights(size, labels, tokenLabels), size, defaultBias(labels, defaultLabel), tokenTypes, 512)
                 .Save(Path.Combine(folder, "model.onnx"));
         }
 
@@ -407,7 +416,7 @@ namespace ModelMaker
 
             int size = vocab.Count;
             var tokenLabels = keywords.Select(k => new KeyValuePair<int, int>(vocab.IndexOf("▁" + k.Key), k.Value));
-            sequenceClassifier(keywordWeights(size, labels, tokenLabels), size, defaultBias(labels, defaultLabel), false)
+            sequenceClassifier(keywordWeights(size, labels, tokenLabels), size, defaultBias(labels, defaultLabel), false, 128)
                 .Save(Path.Combine(folder, "model.onnx"));
         }
 
@@ -459,7 +468,7 @@ namespace ModelMaker
             File.WriteAllLines(Path.Combine(folder, "vocab.txt"), vocab, new UTF8Encoding(false));
             int size = vocab.Count;
             var tokenLabels = EmotionEng.Select(k => new KeyValuePair<int, int>(vocab.IndexOf(k.Key), k.Value));
-            sequenceClassifier(keywordWeights(size, 6, tokenLabels), size, defaultBias(6, 1), tokenTypes)
+            sequenceClassifier(keywordWeights(size, 6, tokenLabels), size, defaultBias(6, 1), tokenTypes, 512)
                 .Save(Path.Combine(folder, "model.onnx"));
         }
 
@@ -486,7 +495,7 @@ namespace ModelMaker
 
             int size = pieces.Count;
             var tokenLabels = EmotionEng.Select(k => new KeyValuePair<int, int>(pieces.IndexOf("▁" + k.Key), k.Value));
-            sequenceClassifier(keywordWeights(size, 6, tokenLabels), size, defaultBias(6, 1), true)
+            sequenceClassifier(keywordWeights(size, 6, tokenLabels), size, defaultBias(6, 1), true, 512)
                 .Save(Path.Combine(folder, "model.onnx"));
         }
 

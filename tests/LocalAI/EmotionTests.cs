@@ -20,10 +20,12 @@ namespace TexMiLAB.Tests.LocalAI
         {
             Emotion.LoadModel(model, "eng", StandInModelFolder.ResourcesPath, out InferenceSession session, out Tokenizer tokenizer);
 
-            Emotion.Analyse(new[] { "I am so happy today!", "I am afraid of the dog.", "I hate the rain" }, model, "eng", false,
+            // a text longer than the model's 512 positions is cut to them
+            string longText = string.Join(" ", System.Linq.Enumerable.Repeat("I am so sad.", 150));
+            Emotion.Analyse(new[] { "I am so happy today!", "I am afraid of the dog.", "I hate the rain", longText }, model, "eng", false,
                 session, tokenizer, out string result);
 
-            Assert.Equal("ID\temotion" + NL + "1\tjoy" + NL + "2\tfear" + NL + "3\tanger" + NL, result);
+            Assert.Equal("ID\temotion" + NL + "1\tjoy" + NL + "2\tfear" + NL + "3\tanger" + NL + "4\tsadness" + NL, result);
         }
 
         [Fact]
@@ -33,10 +35,12 @@ namespace TexMiLAB.Tests.LocalAI
             Emotion.LoadModel(model, "spa", StandInModelFolder.ResourcesPath, out InferenceSession session,
                 out Dictionary<string, int> vocab, out Dictionary<(string, string), int> mergeRanks);
 
-            Emotion.Analyse(new[] { "Tengo miedo", "Estoy feliz hoy", "el gato come" }, model, "spa", false,
+            // a text longer than the model's 128 positions is cut to them
+            string longText = string.Join(" ", System.Linq.Enumerable.Repeat("tengo miedo", 100));
+            Emotion.Analyse(new[] { "Tengo miedo", "Estoy feliz hoy", "el gato come", longText }, model, "spa", false,
                 session, vocab, mergeRanks, out string result);
 
-            Assert.Equal("ID\temotion" + NL + "1\tfear" + NL + "2\tjoy" + NL + "3\tothers" + NL, result);
+            Assert.Equal("ID\temotion" + NL + "1\tfear" + NL + "2\tjoy" + NL + "3\tothers" + NL + "4\tfear" + NL, result);
         }
 
         [Fact]

@@ -17,10 +17,12 @@ namespace TexMiLAB.Tests.LocalAI
             const string model = "twitter-roberta-base-sentiment-latest";
             Sentiment.LoadModel(model, "eng", StandInModelFolder.ResourcesPath, out InferenceSession session, out Tokenizer tokenizer);
 
-            Sentiment.Analyse(new[] { "I love this movie, it is great!", "", "I hate the rain.", "The dog runs." }, model, "eng", false,
+            // a text longer than the model's 512 positions is cut to them
+            string longText = string.Join(" ", System.Linq.Enumerable.Repeat("I hate the rain.", 150));
+            Sentiment.Analyse(new[] { "I love this movie, it is great!", "", "I hate the rain.", "The dog runs.", longText }, model, "eng", false,
                 session, tokenizer, out string result);
 
-            Assert.Equal("ID\tsentiment" + NL + "1\tpositive" + NL + "2\tnegative" + NL + "3\tneutral" + NL, result);
+            Assert.Equal("ID\tsentiment" + NL + "1\tpositive" + NL + "2\tnegative" + NL + "3\tneutral" + NL + "4\tnegative" + NL, result);
         }
 
         [Fact]
@@ -30,7 +32,9 @@ namespace TexMiLAB.Tests.LocalAI
             Sentiment.LoadModel(model, "spa", StandInModelFolder.ResourcesPath, out InferenceSession session,
                 out Dictionary<string, int> vocab, out Dictionary<(string, string), int> mergeRanks);
 
-            Sentiment.Analyse(new[] { "¡¡¡Me ENCANTA, es geniaaaal!!!", "Odio la lluvia" }, model, "spa", true,
+            // a text longer than the model's 128 positions is cut to them
+            string longText = string.Join(" ", System.Linq.Enumerable.Repeat("odio la lluvia", 100));
+            Sentiment.Analyse(new[] { "¡¡¡Me ENCANTA, es geniaaaal!!!", "Odio la lluvia", longText }, model, "spa", true,
                 session, vocab, mergeRanks, out string result);
 
             string[] lines = result.Split(new[] { NL }, StringSplitOptions.RemoveEmptyEntries);
@@ -39,6 +43,8 @@ namespace TexMiLAB.Tests.LocalAI
             string[] second = lines[2].Split('\t');
             Assert.True(double.Parse(first[3], System.Globalization.CultureInfo.InvariantCulture) > 0.9, lines[1]);
             Assert.True(double.Parse(second[1], System.Globalization.CultureInfo.InvariantCulture) > 0.9, lines[2]);
+            Assert.StartsWith("3\t", lines[3]);
+            Assert.True(double.Parse(lines[3].Split('\t')[1], System.Globalization.CultureInfo.InvariantCulture) > 0.9, lines[3]);
         }
 
         [Fact]

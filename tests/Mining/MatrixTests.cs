@@ -51,11 +51,15 @@ namespace TexMiLAB.Tests.Mining
             TransformMatrix.ReduceItemsByRegex(Words, Vectors, "Retain", "^ho", out Dictionary<string, double[]> retained);
             TransformMatrix.ReduceItemsByRegex(Words, Vectors, "Remove", "^ho", out Dictionary<string, double[]> removed);
             TransformMatrix.ReduceItemsByWordList(Words, Vectors, "Remove", wordlist, out Dictionary<string, double[]> listed);
+            TransformMatrix.ReduceItemsByRegex(Words, Vectors, "Retain", "^z", out Dictionary<string, double[]> none);
+            string noneFile = Path.Combine(Path.GetDirectoryName(wordlist), "none.txt");
+            global::RENRENIA.Editor.Save(none, noneFile);
 
             Assert.Equal(new[] { "house", "home", "horse" }, retained.Keys.ToArray());
             Assert.Equal(new[] { "cat", "dog", "car" }, removed.Keys.ToArray());
             Assert.Equal(new[] { "house", "home", "horse", "car" }, listed.Keys.ToArray());
             Assert.Same(Vectors[5], listed["car"]);
+            Assert.Equal(new[] { "0 0" }, File.ReadAllLines(noneFile));
         }
 
         [Fact]

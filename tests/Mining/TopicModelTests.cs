@@ -54,6 +54,9 @@ namespace TexMiLAB.Tests.Mining
             Assert.StartsWith("doc\ttopic1\ttopic2", plsaDocTopic);
             Assert.StartsWith("perplexity\tcoherence\tcoherence-topic1", plsaEvaluation);
             AssertTwoSubjects(BestTopics(plsaDocTopic));
+            // with one topic every document-word pair has the probability (9/72)(12/72) = 1/48, so the perplexity is 48
+            PLSA.Apply(ReadDocumentTermMatrix(), "doc", 1, out string a, out string b, out string c, out string oneTopic);
+            Assert.StartsWith("48.00000\t", oneTopic.Split('\n')[1]);
 
             // LDA starts from random topics (seeded by the clock) and now and then settles in one topic for all
             // documents, so only its distributions are checked here

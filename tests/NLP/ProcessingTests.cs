@@ -17,6 +17,7 @@ namespace TexMiLAB.Tests.NLP
         {
             TextModification.JoinTXT(new[] { "river\nbank", "río\norilla" }, "right", "\t", out string joined);
             TextModification.JoinTXT(new[] { "first", "second" }, "down", "", out string stacked);
+            TextModification.JoinTXT(new[] { "river\n\nbank\n", "río\nmar\norilla\n" }, "right", "\t", out string withBlankLine);
             TextModification.SplitTXT("a1b22c", @"\d+", "regex", out string[] byRegex);
             TextModification.SplitTXT("The river was calm. The bank gave a loan.\nThe city grew quickly.", 40, NlpResources.Path, out string[] byLength);
             string longer = "The government built a very large house near the river. The river was calm. The sea. The bank gave a loan.";
@@ -26,6 +27,7 @@ namespace TexMiLAB.Tests.NLP
 
             Assert.Equal("river\trío" + System.Environment.NewLine + "bank\torilla" + System.Environment.NewLine, joined);
             Assert.Equal("first" + System.Environment.NewLine + "second" + System.Environment.NewLine, stacked);
+            Assert.Equal("river\trío" + System.Environment.NewLine + "\tmar" + System.Environment.NewLine + "bank\torilla" + System.Environment.NewLine, withBlankLine);
             Assert.Equal(new[] { "a", "b", "c" }, byRegex);
             Assert.Equal(new[] { "The river was calm. [...]", "The bank gave a loan." + System.Environment.NewLine, "The city grew quickly." }, byLength);
             // a sentence or a chunk cut to fit hands the rest of its text on to the next chunk

@@ -149,5 +149,35 @@ namespace TexMiLAB.Tests.SmallPrograms
                 Assert.Equal("00:00:01.900", control<TextBox>(main, "txtEnd").Text);
             }
         }
+
+        [Fact]
+        public void AVideoWithoutCaptionsGetsOnlyItsOwnMarkers()
+        {
+            string collection = makeCollection();
+            File.WriteAllBytes(Path.Combine(collection, "quiet.mp4"), new byte[16]);
+            var messages = new List<string>();
+            using (var closer = MessageBoxCloser.Start(messages))
+            using (var main = new VideoAnnotator.Main())
+            {
+                main.Show();
+                call(main, "loadCollection", collection);
+                var videos = control<ListBox>(main, "lstVideos");
+                videos.SelectedItem = "talk.mp4";
+                videos.SelectedItem = "quiet.mp4";
+                Assert.Single(messages, m => m.Contains("quiet_captions.csv"));
+                Assert.Empty(control<DataGridView>(main, "dgvLinguisticMarkers").Rows.Cast<DataGridViewRow>());
+
+                control<RadioButton>(main, "rbVisual").Checked = true;
+                control<TextBox>(main, "txtStart").Text = "00:00:00.500";
+                control<TextBox>(main, "txtEnd").Text = "00:00:00.900";
+                control<TextBox>(main, "txtLabel").Text = "wave";
+                click(main, "btAddAnnotation_Click");
+
+                var saved = JObject.Parse(File.ReadAllText(Path.Combine(collection, "annotated_videos.json")))["Videos"]
+                    .ToDictionary(v => (string)v["Video"], v => v["Annotations"].Select(a => (string)a["Label"]).ToArray());
+                Assert.Equal(new[] { "greeting" }, saved["talk.mp4"]);
+                Assert.Equal(new[] { "wave" }, saved["quiet.mp4"]);
+            }
+        }
     }
 }

@@ -70,13 +70,7 @@ namespace VideoAnnotator
                     return;
                 currentVideo = lstVideos.SelectedItem.ToString();
 
-                string captionsFile = Path.Combine(collectionPath, "datasets", Path.GetFileNameWithoutExtension(currentVideo) + "_captions.csv");
-                Files.ReadDataTable(captionsFile, out DataTable captions);
-                dgvCaptions.DataSource = captions;
-                getVideoFiles(currentVideo, out string wordsFile, out string mappingsFile);
-                mapper = new SubtitleWordTimeMapper(wordsFile, mappingsFile);
-
-                // markers of the video
+                // markers of the video (first, so that a video whose captions can't be read never keeps the last one's)
                 dgvVisualMarkers.Rows.Clear();
                 dgvLinguisticMarkers.Rows.Clear();
                 VideoItem item = collection.Videos.FirstOrDefault(v => string.Equals(v.Video, currentVideo, StringComparison.OrdinalIgnoreCase));
@@ -87,6 +81,12 @@ namespace VideoAnnotator
                     else
                         dgvLinguisticMarkers.Rows.Add(annotation.Start, annotation.End, annotation.Label, annotation.Text, annotation.Comment);
                 }
+
+                string captionsFile = Path.Combine(collectionPath, "datasets", Path.GetFileNameWithoutExtension(currentVideo) + "_captions.csv");
+                Files.ReadDataTable(captionsFile, out DataTable captions);
+                dgvCaptions.DataSource = captions;
+                getVideoFiles(currentVideo, out string wordsFile, out string mappingsFile);
+                mapper = new SubtitleWordTimeMapper(wordsFile, mappingsFile);
                 lbStatus.Text = currentVideo;
             }
             catch (Exception ex)

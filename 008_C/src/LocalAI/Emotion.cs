@@ -268,6 +268,8 @@ namespace LocalAI
         }
         static class AlbertBaseEmotionModel
         {
+            private const int MAX_TOKENS = 512; // the model's positions; a longer text is cut to them
+
             public static void LoadEmotionModel(string modelFolder, out InferenceSession onnxSession, out Tokenizer tokenizer)
             {
 
@@ -456,6 +458,7 @@ namespace LocalAI
                         EncodeSegmentToIds(tokenizer, w, encodedIds);
                     }
 
+                    encodedIds = encodedIds.Take(MAX_TOKENS - 1).ToList();
                     encodedIds.Add(3L);
 
                     int seqLen = encodedIds.Count;
@@ -506,6 +509,8 @@ namespace LocalAI
 
         static class BertBaseUncasedEmotionModel
         {
+            private const int MAX_TOKENS = 512; // the model's positions; a longer text is cut to them
+
             public static void LoadEmotionModel(string modelFolder, out InferenceSession onnxSession, out Tokenizer tokenizer)
             {
                 string modelPath = Path.Combine(modelFolder, "model.onnx");
@@ -582,7 +587,7 @@ namespace LocalAI
 
                     // CLS = 101, SEP = 102
                     var finalIds = new List<long> { 101L };
-                    finalIds.AddRange(bertIds);
+                    finalIds.AddRange(bertIds.Take(MAX_TOKENS - 2));
                     finalIds.Add(102L);
 
                     int seqLen = finalIds.Count;
@@ -632,6 +637,8 @@ namespace LocalAI
 
         static class DistilbertBaseUncasedEmotionModel
         {
+            private const int MAX_TOKENS = 512; // the model's positions; a longer text is cut to them
+
             public static void LoadEmotionModel(string modelFolder, out InferenceSession onnxSession, out Tokenizer tokenizer)
             {
                 string modelPath = Path.Combine(modelFolder, "model.onnx");
@@ -709,7 +716,7 @@ namespace LocalAI
 
                     // CLS = 101, SEP = 102
                     var finalIds = new List<long> { 101L };
-                    finalIds.AddRange(bertIds);
+                    finalIds.AddRange(bertIds.Take(MAX_TOKENS - 2));
                     finalIds.Add(102L);
 
                     int seqLen = finalIds.Count;
@@ -756,6 +763,8 @@ namespace LocalAI
 
         static class RobertaBaseEmotionModel
         {
+            private const int MAX_TOKENS = 512; // the model's positions; a longer text is cut to them
+
             public static void LoadEmotionModel(string modelFolder, out InferenceSession onnxSession, out Tokenizer tokenizer)
             {
                 string modelPath = Path.Combine(modelFolder, "model.onnx");
@@ -822,7 +831,7 @@ namespace LocalAI
                     }
 
                     var finalIds = new List<long> { 0L };
-                    finalIds.AddRange(bpeIds);
+                    finalIds.AddRange(bpeIds.Take(MAX_TOKENS - 2));
                     finalIds.Add(2L);
 
                     int seqLen = finalIds.Count;
@@ -870,6 +879,7 @@ namespace LocalAI
         static class RobertuitoEmotionModel
         {
             private const char MetaChar = '\u2581';
+            private const int MAX_TOKENS = 128; // the model's positions; a longer text is cut to them
 
             /// <summary>
             /// Loads tokenizer.json vocab and merges string mappings
@@ -1098,7 +1108,7 @@ namespace LocalAI
 
                     var finalIds = new List<long> { 0L };
 
-                    foreach (var id in encodedIds)
+                    foreach (var id in encodedIds.Take(MAX_TOKENS - 2))
                     {
                         switch (id)
                         {

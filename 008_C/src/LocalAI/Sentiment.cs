@@ -88,6 +88,8 @@ namespace LocalAI
 
         private static class RobertaBaseSentimentModel
         {
+            private const int MAX_TOKENS = 512; // the model's positions; a longer text is cut to them
+
             public static void LoadSentimentModel(string modelFolder, out InferenceSession onnxSession, out Tokenizer tokenizer)
         {
             string modelPath = Path.Combine(modelFolder, "model.onnx");
@@ -152,7 +154,7 @@ namespace LocalAI
 
                     // Build input_ids with special tokens
                     var token_ids = new List<long> { 0 /* BOS ID */};
-                    token_ids.AddRange(tokenIds);
+                    token_ids.AddRange(tokenIds.Take(MAX_TOKENS - 2));
                     token_ids.Add(2 /* EOS ID */);
 
                     // 5. Create ONNX Tensors
@@ -209,6 +211,7 @@ namespace LocalAI
         private static class RobertuitoSentimentModel
         {
             private const char MetaChar = '▁';
+            private const int MAX_TOKENS = 128; // the model's positions; a longer text is cut to them
 
             public static void LoadSentimentModel(string modelFolder, out InferenceSession onnxSession, out Dictionary<string, int> vocab, out Dictionary<(string, string), int> mergeRanks)
             {
@@ -415,7 +418,7 @@ namespace LocalAI
 
                         // Build input_ids with special tokens
                         var token_ids = new List<long> { 0 /* BOS ID */};
-                        foreach (int id in tokenIds)
+                        foreach (int id in tokenIds.Take(MAX_TOKENS - 2))
                         {
                             switch (id)
                             {

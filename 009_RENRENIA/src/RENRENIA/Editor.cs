@@ -930,7 +930,7 @@ namespace RENRENIA
             {
                 using (StreamWriter sw = new StreamWriter(fs, Encoding.GetEncoding("iso-8859-1")))
                 {
-                    sw.WriteLine(stringDoubleArrayDict.Keys.Count + " " + stringDoubleArrayDict.First().Value.Length);
+                    sw.WriteLine(stringDoubleArrayDict.Keys.Count + " " + (stringDoubleArrayDict.Values.FirstOrDefault()?.Length ?? 0));
 
                     foreach (var keyValuePair in stringDoubleArrayDict)
                     {

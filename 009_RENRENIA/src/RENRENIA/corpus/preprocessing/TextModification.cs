@@ -93,11 +93,11 @@ namespace RENRENIA.corpus.preprocessing
                 else if (direction == "right")
                 {
                     string[] auxText;
-                    auxText = texts[t].Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+                    auxText = Regex.Replace(texts[t], @"\r?\n\z", "").Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
                     string[] combText;
-                    combText = b.ToString().Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+                    combText = Regex.Replace(b.ToString(), @"\r?\n\z", "").Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
 
-                    if (combText.Length == 0)
+                    if (b.Length == 0)
                     {
                         b.Append(texts[t]);
                     }
